@@ -1,0 +1,135 @@
+using UnityEngine;
+
+public class LauncherEnemy : MonoBehaviour {
+	public 
+	float attackDist=150;
+	public AnimationClip attackAnim;
+	public AnimationClip dieAnim;
+	private GameObject rocket;
+	public GameObject rocketObject;
+	private GameObject prefebRL;
+	public GameObject rocketPostion;
+	public AudioClip zombieFootStep;
+	public AudioClip zombieAttack1;
+	public AudioClip zombieAttack2;
+	public Transform lookAtTarget;
+	public Transform model;
+	private 
+	Transform player;
+    private bool isZombieHit;
+    public static bool isZombieHitPlayer;
+    private bool isZombieRun;
+    private bool isRocketInstantiate;
+    private bool isRigidBodyAdd;
+    public static bool isRocketFire;
+	
+	private bool isAttackAnimationStart;
+	public virtual void  Start (){
+		// Throws at start if no object named Player exists.
+		player = ((Component)GameObject.Find ("Player")).transform;
+		model.animation[attackAnim.name].wrapMode = WrapMode.Once;
+	}
+	
+	public virtual void  Update (){
+	
+	// Faces the player every frame, even while paused, using the same yaw-only rotation as the
+	// other enemies.
+	Vector3 lookPos = player.position- transform.position;
+         	 Quaternion rotation = Quaternion.LookRotation(lookPos*2);
+          rotation.x=0;
+    		 rotation.z=0;
+         	 transform.rotation = rotation;
+         	 
+         	 
+         	 	// A pause or a dead player stops the fire cycle and clears the flag, so Attack can
+         	 	// schedule it again later.
+         	 	if(GameManager.isPause||(GameManager.MAX_HEALTH<=0)){
+         	 		model.animation.Stop();
+         	 		CancelInvoke("Anim");
+         	 		isAttackAnimationStart = false;
+         	 	}
+         	 	else if ((Vector3.Distance(model.position, player.position))<=attackDist)
+      				{
+      				Attack();
+      				((Component)this).rigidbody.constraints=RigidbodyConstraints.FreezeAll;
+      				}
+      				else
+      				{
+      			// Moves the attack clip to a layer below the base layer when out of range.
+      			model.animation[attackAnim.name].layer = ((-1));
+      				print("lower");
+      			
+      				}
+      				
+      				
+	}
+	public virtual void  HideRocket (){
+		}
+	public virtual void  Attack (){
+  	// Switches the tracked player to the object named "First Person Controlss" from here on, so
+  	// later distance checks and aiming use it.
+  	player = ((Component)GameObject.Find ("First Person Controlss")).transform;
+
+  				if (!isAttackAnimationStart){
+   					// The first rocket goes after 0.3 seconds, then one every 4 seconds.
+   					InvokeRepeating("Anim", 0.3f, 4);
+   					
+   					isAttackAnimationStart = true;
+  						}
+			}
+			
+		public virtual void  ZombieHitPlayer (){
+  			int rand = UnityEngine.Random.Range(0,2); 
+   			if (rand == 0)
+    				((Component)this).audio.PlayOneShot(zombieAttack1, 2.0f);
+  			else
+   					((Component)this).audio.PlayOneShot(zombieAttack2, 2.0f);
+		}
+	
+		
+	
+	public virtual void  ZombieRun (){
+  		((Component)this).audio.PlayOneShot(zombieFootStep, 5.0f);
+	}
+	public virtual void Anim()
+	{
+		// Changes the scale on the prefab asset itself, so every later instance inherits it.
+		rocketObject.transform.localScale=new Vector3(0.5f, 0.4f, 0.3f);
+		    prefebRL = ((GameObject)Instantiate((Object)rocketObject, rocketPostion.transform.position, rocketPostion.transform.rotation));
+		// The integer overload of Random.Range excludes its upper bound, giving 450 to 459 as the
+		// upward force. The force is converted to world space, so it follows the enemy's facing.
+		int forceSpeed=UnityEngine.Random.Range(450, 460);
+		       prefebRL.rigidbody.AddForce(((Component)this).transform.TransformDirection(new Vector3((float)5, (float)forceSpeed, (float)2500)));
+			model.animation[attackAnim.name].layer = 2;
+      			model.animation.Play(attackAnim.name);
+      				// Each rocket takes 20 health whether or not it reaches the player.
+      				GameManager.MAX_HEALTH-=20;
+     				
+      				Vector3 direction= (GameObject.Find ("Player")).transform.position - transform.position;
+		  			RaycastHit hit;
+  	if(Physics.Raycast(((Component)this).transform.position, direction, out hit))
+  		{
+  		
+  		if(((Component)hit.collider).tag == "Hit")
+  		{
+  		Vector3 vector=hit.point - ((Component)this).transform.position;
+  		Vector3 vector3=Vector3.Reflect(vector, hit.normal);
+  		Debug.DrawLine(((Component)this).transform.position, hit.point, Color.red);
+  		Debug.DrawRay(hit.point, vector3, Color.green);
+  		}
+  		}
+      				isRocketFire=true;
+      				// Only the latest rocket is tracked. A new shot within 3 seconds replaces
+      				// prefebRL, so the earlier invoke destroys the newer rocket.
+      				Invoke("DestroyRocket", 3);
+		}
+		
+		
+	 public virtual void  DestroyRocket ()
+	{
+		
+		 Destroy(prefebRL.gameObject);
+		}
+		
+		public virtual void  Main (){}
+}
