@@ -26,7 +26,7 @@ public class LauncherEnemy : MonoBehaviour {
 	private bool isAttackAnimationStart;
 	public virtual void  Start (){
 		// Throws at start if no object named Player exists.
-		player = ((Component)GameObject.Find ("Player")).transform;
+		player = GameObject.Find ("Player").transform;
 		model.animation[attackAnim.name].wrapMode = WrapMode.Once;
 	}
 	
@@ -68,7 +68,7 @@ public class LauncherEnemy : MonoBehaviour {
 	public virtual void  Attack (){
   	// Switches the tracked player to the object named "First Person Controlss" from here on, so
   	// later distance checks and aiming use it.
-  	player = ((Component)GameObject.Find ("First Person Controlss")).transform;
+  	player = GameObject.Find ("First Person Controlss").transform;
 
   				if (!isAttackAnimationStart){
    					// The first rocket goes after 0.3 seconds, then one every 4 seconds.

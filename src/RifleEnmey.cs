@@ -6,7 +6,7 @@ using UnityEngine;
 /// health per shot.
 /// </summary>
 [Serializable]
-public class RifleEnmey : MonoBehaviour
+public class RifleEnmey : StaticEnemyAI
 {
 	private Transform player;
 
