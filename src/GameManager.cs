@@ -1116,7 +1116,7 @@ guiSkin.customStyles[0].fontSize = Screen.width / 15;
 			}
 			 else if (hit.collider.tag == "TowerEnemy") {
 				 muzzleFlash_1.enabled = true;
-				Invoke("stop_r", 3);
+				Invoke("muzzle_stop", 3);
 				 hitTowerEnemy();
 			}
 			 else if (hit.collider.tag == "HeliEnmies") {

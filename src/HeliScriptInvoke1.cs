@@ -60,7 +60,7 @@ public class HeliScriptInvoke1 : MonoBehaviour {
 		}
 		
 		
-		if(shouldInstanteH_enemy)
+		if(HeliScriptInvoke.shouldInstanteH_enemy)
 	 	{
 			heliEnemyInstantiation.enabled = true;
 	 	}

@@ -66,9 +66,9 @@ public class LauncherEnemy : MonoBehaviour {
 	public virtual void  HideRocket (){
 		}
 	public virtual void  Attack (){
-  	// Switches the tracked player to the object named "First Person Controlss" from here on, so
+  	// Switches the tracked player to the object named "First Person Controls" from here on, so
   	// later distance checks and aiming use it.
-  	player = GameObject.Find ("First Person Controlss").transform;
+  	player = GameObject.Find ("First Person Controls").transform;
 
   				if (!isAttackAnimationStart){
    					// The first rocket goes after 0.3 seconds, then one every 4 seconds.

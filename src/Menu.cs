@@ -90,6 +90,7 @@ public class Menu : MonoBehaviour
 				// Scene load is requested before the click sound, so the sound plays only if this
 				// object survives until the load takes effect.
 				PlayerPrefs.SetInt("levelno",1);
+				PlayerPrefs.SetInt("chkforgunselection",1);
 				Application.LoadLevel(3);
 				// Only the exact string "True" plays the click, so a missing key gives silence
 				// here while Start treats it as sound on.
@@ -105,6 +106,7 @@ public class Menu : MonoBehaviour
 			if (GUI.Button( new Rect (Screen.width * 0.34f, Screen.height * 0.28f, Screen.width * 0.12f, Screen.width * 0.12f),string.Empty, mySkin.customStyles[9])) 
 			{
 				PlayerPrefs.SetInt("levelno_2",2);
+				PlayerPrefs.SetInt("chkforgunselection",2);
 				if(PlayerPrefs.GetString("SoundOn")=="True")
             	audio.PlayOneShot(buttonClick,1);
 				StartCoroutine(Load());
@@ -144,6 +146,7 @@ public class Menu : MonoBehaviour
 				if(PlayerPrefs.GetString("SoundOn")=="True")
             	audio.PlayOneShot(buttonClick,1);
 				StartCoroutine(Load());
+				PlayerPrefs.SetInt("chkforgunselection",4);
   				Application.LoadLevel(5);
 				 
  			}
