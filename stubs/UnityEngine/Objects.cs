@@ -31,12 +31,12 @@ namespace UnityEngine
 			GameObject source = original as GameObject ?? ((Component)original).gameObject;
 			var copies = new Dictionary<Object, Object>();
 			GameObject copy = CopyTree(source, copies);
-			copy.name = source.name + "(Clone)";
-			copy.transform.position = position ?? source.transform.position;
-			copy.transform.rotation = rotation ?? source.transform.rotation;
 			foreach (var pair in copies)
 				if (pair.Key is Component)
 					CopyFields(pair.Key, pair.Value, copies);
+			copy.name = source.name + "(Clone)";
+			copy.transform.position = position ?? source.transform.position;
+			copy.transform.rotation = rotation ?? source.transform.rotation;
 			return original is GameObject ? copy : copies[original];
 		}
 
@@ -60,7 +60,7 @@ namespace UnityEngine
 			for (Type t = from.GetType(); t != typeof(Object); t = t.BaseType)
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
-					if ((f.Attributes & FieldAttributes.NotSerialized) != 0)
+					if (f.IsDefined(typeof(NonSerializedAttribute), false))
 						continue;
 					object value = f.GetValue(from);
 					if (value is Object o && copies.TryGetValue(o, out Object mapped))
