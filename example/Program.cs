@@ -80,11 +80,11 @@ static class Program
 				foreach (Drawn drawn in Host.Drawn)
 					Console.WriteLine("  " + drawn);
 				List<string> sounds = Host.TakeSounds();
-				Console.WriteLine("  sounds: " + (sounds.Count == 0 ? "none" : string.Join(", ", sounds)));
+				Console.WriteLine("  sounds: " + (sounds.Count == 0 ? "none" : string.Join(", ", sounds)) + "; volume " + AudioListener.volume);
 				break;
 			case "objects":
 				foreach (GameObject o in Host.ActiveObjects)
-					Console.WriteLine($"  {o.name} [{o.tag}] {o.transform.position}");
+					Console.WriteLine($"  {o.name} [{o.tag}] {o.transform.position} turned {o.transform.eulerAngles}");
 				break;
 			default:
 				Console.WriteLine("? commands: wait S, frames N, click X Y, hold X Y S, drag DX DY, key NAME, move NAME X Y Z, show, objects, quit");

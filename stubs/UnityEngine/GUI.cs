@@ -54,17 +54,18 @@ namespace UnityEngine
 
 		public static void Label(Rect position, string text, GUIStyle style) => Record("label", position, $"\"{text}\"", style);
 
-		/// <summary>True in the frame whose click lies in the rect.</summary>
-		public static bool Button(Rect position, string text, GUIStyle style)
-		{
-			Record("button", position, $"\"{text}\"", style);
-			return click.HasValue && position.Contains(click.Value);
-		}
+		public static bool Button(Rect position, string text, GUIStyle style) => Press(position, $"\"{text}\"", style);
+		public static bool Button(Rect position, Texture image, GUIStyle style) => Press(position, image?.name ?? "(none)", style);
 
-		public static bool Button(Rect position, Texture image, GUIStyle style)
+		/// <summary>True in the frame whose click lies in the rect; the first button drawn there uses
+		/// the click, as Unity's GUI uses the event.</summary>
+		static bool Press(Rect position, string content, GUIStyle style)
 		{
-			Record("button", position, image?.name ?? "(none)", style);
-			return click.HasValue && position.Contains(click.Value);
+			Record("button", position, content, style);
+			bool pressed = click.HasValue && position.Contains(click.Value);
+			if (pressed)
+				click = null;
+			return pressed;
 		}
 	}
 
