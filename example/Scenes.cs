@@ -370,6 +370,7 @@ public static class Scenes
 		Body(soldier);
 		var ai = soldier.AddComponent<HeliSoldierAI>();
 		(ai.player, ai.player2, ai.model, ai.enabled) = (player.transform, GameObject.Find("E1").transform, soldier.transform, prefab);
+		ai.attackDist = 1.5f;
 		(ai.moveAnim, ai.attackAnim, ai.idleAnim, ai.runAnim) = (Anim("Run"), Anim("Fire_standing"), Anim("Idle"), Anim("Run"));
 		(ai.flame, ai.posGo) = (Prefab("flame"), Obj("posGo", 0, 0.3f, 0.6f, soldier).transform);
 		ai.AIScriptInvoke = RifleSoldier(name, "HeliEnmies", player, false, soldier).GetComponent<Rifle_GroundEnemy>();
