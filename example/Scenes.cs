@@ -58,6 +58,21 @@ public static class Scenes
 		return prefab;
 	}
 
+	/// <summary>The object "Menu" with a menu script and the source its click sound plays from.</summary>
+	static T Menu<T>() where T : MonoBehaviour
+	{
+		var menu = Obj("Menu");
+		menu.AddComponent<AudioSource>();
+		return menu.AddComponent<T>();
+	}
+
+	static GameObject MenuAudio()
+	{
+		var music = Obj("MenuAudio");
+		music.AddComponent<AudioSource>();
+		return music;
+	}
+
 	static GUISkin Skin() => new GUISkin { customStyles = Enumerable.Range(0, 14).Select(i => new GUIStyle { name = "style" + i }).ToArray() };
 
 	public static void Splash()
@@ -67,9 +82,7 @@ public static class Scenes
 
 	public static void MainMenu0()
 	{
-		var menuObject = Obj("Menu");
-		menuObject.AddComponent<AudioSource>();
-		var menu = menuObject.AddComponent<Menu0>();
+		var menu = Menu<Menu0>();
 		menu.mySkin = Skin();
 		menu.title = Tex("title");
 		menu.texBG = Tex("texBG");
@@ -115,35 +128,27 @@ public static class Scenes
 
 	public static void LevelSelect()
 	{
-		var menuObject = Obj("Menu");
-		menuObject.AddComponent<AudioSource>();
-		var menu = menuObject.AddComponent<Menu>();
+		var menu = Menu<Menu>();
 		menu.mySkin = Skin();
 		menu.buttonClick = Clip("buttonClick");
 	}
 
 	public static void SettingsMenu()
 	{
-		var menuObject = Obj("Menu");
-		menuObject.AddComponent<AudioSource>();
-		var menu = menuObject.AddComponent<MainMenu>();
+		var menu = Menu<MainMenu>();
 		menu.mySkin = Skin();
 		menu.buttonClick = Clip("buttonClick");
-		menu.MenuAudio = Obj("MenuAudio");
-		menu.MenuAudio.AddComponent<AudioSource>();
+		menu.MenuAudio = MenuAudio();
 	}
 
 	public static void HelpMenu()
 	{
-		var menuObject = Obj("Menu");
-		menuObject.AddComponent<AudioSource>();
-		var menu = menuObject.AddComponent<HelpAndQuitMenu>();
+		var menu = Menu<HelpAndQuitMenu>();
 		menu.mySkin = Skin();
 		menu.buttonClick = Clip("buttonClick");
 		menu.okTex = Tex("okTex");
 		menu.helptex = Tex("helptex");
-		menu.MenuAudio = Obj("MenuAudio");
-		menu.MenuAudio.AddComponent<AudioSource>();
+		menu.MenuAudio = MenuAudio();
 	}
 
 	/// <summary>Levels 1, 2 and 4 (scenes 3, 4 and 5) share one layout; level 2's helicopter runs the

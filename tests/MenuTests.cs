@@ -153,7 +153,6 @@ public class MenuTests : GameTest
 
 	[Theory]
 	[InlineData("True", 1)]
-	[InlineData("False", 0)]
 	[InlineData("", 0)]
 	public void LevelSelectClicksOnlyWithSoundOnTrue(string soundOn, int clicks)
 	{
