@@ -115,12 +115,18 @@ public static class Scenes
 		rifleAI.dieAnim = Anim("Daying_on_back");
 		rifleAI.zombieFootStep = Clip("footstep");
 
-		var launcher = Obj("Launcher_enemy", 0, 0, 8);
+		RocketLauncher<LauncherEnemy_menu>(0, 0, 8, "Untagged");
+	}
+
+	/// <summary>"Launcher_enemy", which fires its own "Rocket" child from rocketPostion.</summary>
+	static void RocketLauncher<T>(float x, float y, float z, string tag) where T : MonoBehaviour
+	{
+		var launcher = Obj("Launcher_enemy", x, y, z, null, tag);
 		launcher.AddComponent<Animation>();
 		launcher.AddComponent<AudioSource>();
 		Body(launcher);
 		Obj("Rocket", 0, 1, 0, launcher);
-		var launcherAI = launcher.AddComponent<LauncherEnemy_menu>();
+		dynamic launcherAI = launcher.AddComponent<T>();
 		launcherAI.model = launcher.transform;
 		launcherAI.attackAnim = Anim("Launcher_fire");
 		launcherAI.rocketPostion = Obj("rocketPostion", 0, 1, 1, launcher);
@@ -263,16 +269,8 @@ public static class Scenes
 		Box(launcherAI.rocketObject, 0.5f, 0.4f, 0.3f).AddComponent<RocketCollision>();
 		Body(launcherAI.rocketObject);
 
-		// The launcher that fires its own "Rocket" child, just out of its range of the player.
-		var launcher = Obj("Launcher_enemy", -50, -4.1f, -100, null, "Enemy7");
-		launcher.AddComponent<Animation>();
-		launcher.AddComponent<AudioSource>();
-		Body(launcher);
-		Obj("Rocket", 0, 1, 0, launcher);
-		var launcher1 = launcher.AddComponent<LauncherEnemy1>();
-		launcher1.model = launcher.transform;
-		launcher1.attackAnim = Anim("Launcher_fire");
-		launcher1.rocketPostion = Obj("rocketPostion", 0, 1, 1, launcher);
+		// The launcher of its own rocket stands just out of its range of the player.
+		RocketLauncher<LauncherEnemy1>(-50, -4.1f, -100, "Enemy7");
 
 		// The helicopter drop: arrival, departure and the spawner are off until the timeline turns them on.
 		var heli = Box(Obj("Helicopter", 110, 12, -60, null, "EnemyHeli"), 6, 3, 10);

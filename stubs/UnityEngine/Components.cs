@@ -74,7 +74,6 @@ namespace UnityEngine
 	public struct RaycastHit
 	{
 		public Vector3 point, normal;
-		public float distance;
 		public Collider collider;
 		public Transform transform => collider?.transform;
 	}
@@ -121,7 +120,7 @@ namespace UnityEngine
 				{
 					best = near;
 					var normal = new Vector3(axis == 0 ? -Math.Sign(d.x) : 0, axis == 1 ? -Math.Sign(d.y) : 0, axis == 2 ? -Math.Sign(d.z) : 0);
-					hitInfo = new RaycastHit { point = origin + d * near, normal = normal, distance = near, collider = c };
+					hitInfo = new RaycastHit { point = origin + d * near, normal = normal, collider = c };
 				}
 			}
 			return hitInfo.collider != null;

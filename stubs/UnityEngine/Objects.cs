@@ -23,21 +23,18 @@ namespace UnityEngine
 		public override int GetHashCode() => base.GetHashCode();
 		public override string ToString() => name;
 
-		public static Object Instantiate(Object original) => Instantiate(original, null, null);
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) => Instantiate(original, (Vector3?)position, rotation);
-
-		static Object Instantiate(Object original, Vector3? position, Quaternion? rotation)
+		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
-			GameObject source = original as GameObject ?? ((Component)original).gameObject;
+			var source = (GameObject)original;
 			var copies = new Dictionary<Object, Object>();
 			GameObject copy = CopyTree(source, copies);
 			foreach (var pair in copies)
 				if (pair.Key is Component)
 					CopyFields(pair.Key, pair.Value, copies);
 			copy.name = source.name + "(Clone)";
-			copy.transform.position = position ?? source.transform.position;
-			copy.transform.rotation = rotation ?? source.transform.rotation;
-			return original is GameObject ? copy : copies[original];
+			copy.transform.position = position;
+			copy.transform.rotation = rotation;
+			return copy;
 		}
 
 		static GameObject CopyTree(GameObject source, Dictionary<Object, Object> copies)
@@ -170,7 +167,6 @@ namespace UnityEngine
 		public override string name { get => owner.name; set => owner.name = value; }
 
 		public T GetComponent<T>() where T : Component => owner.GetComponent<T>();
-		public Component[] GetComponentsInChildren(Type type) => owner.GetComponentsInChildren(type);
 
 		public Rigidbody rigidbody => owner.rigidbody;
 		public Renderer renderer => owner.renderer;
