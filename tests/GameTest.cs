@@ -18,6 +18,9 @@ public abstract class GameTest : IDisposable
 		Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", PrefsFile);
 		Host.Reset();
 		Scenes.Register();
+		// As the program starts: GameManager keeps the pause and the health in statics that only its buttons reset.
+		GameManager.isPause = false;
+		GameManager.MAX_HEALTH = 1000;
 	}
 
 	/// <summary>No script of the scene threw on the way.</summary>
