@@ -165,11 +165,7 @@ namespace UnityEngine
 
 		internal static void Clear()
 		{
-			foreach (GameObject o in objects)
-			{
-				o.destroyed = true;
-				o.components.ForEach(c => c.destroyed = true);
-			}
+			objects.ForEach(MarkDestroyed);
 			objects.Clear();
 			destroys.Clear();
 			timers.Clear();
@@ -177,13 +173,14 @@ namespace UnityEngine
 			GUI.drawn.Clear();
 		}
 
-		internal static List<MonoBehaviour> Behaviours() =>
-			objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
+		/// <summary>The components of type T on the scene's active objects.</summary>
+		static IEnumerable<T> Active<T>() => objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<T>());
+
+		internal static List<MonoBehaviour> Behaviours() => Active<MonoBehaviour>().ToList();
 
 		internal static bool Live(Component c) => !c.destroyed && c.gameObject.activeInHierarchy;
 
-		internal static IEnumerable<Collider> Colliders() =>
-			objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<Collider>()).Where(c => c.enabled);
+		internal static IEnumerable<Collider> Colliders() => Active<Collider>().Where(c => c.enabled);
 
 		internal static void Played(AudioClip clip)
 		{
@@ -219,7 +216,7 @@ namespace UnityEngine
 		/// colliders, one with a rigidbody, that started to overlap.</summary>
 		internal static void Step(float dt)
 		{
-			foreach (Rigidbody r in objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<Rigidbody>()).ToList())
+			foreach (Rigidbody r in Active<Rigidbody>().ToList())
 				r.Step(dt);
 			var colliders = Colliders().ToList();
 			var now = new HashSet<(Collider, Collider)>();
@@ -314,6 +311,11 @@ namespace UnityEngine
 			foreach (Transform child in g.transform.children)
 				Remove(child.gameObject);
 			objects.Remove(g);
+			MarkDestroyed(g);
+		}
+
+		static void MarkDestroyed(GameObject g)
+		{
 			g.destroyed = true;
 			g.components.ForEach(c => c.destroyed = true);
 		}
