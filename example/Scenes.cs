@@ -58,12 +58,15 @@ public static class Scenes
 		return prefab;
 	}
 
-	/// <summary>The object "Menu" with a menu script and the source its click sound plays from.</summary>
+	/// <summary>The object "Menu" with a menu script, its skin and click sound, and the source the click plays from.</summary>
 	static T Menu<T>() where T : MonoBehaviour
 	{
 		var menu = Obj("Menu");
 		menu.AddComponent<AudioSource>();
-		return menu.AddComponent<T>();
+		dynamic script = menu.AddComponent<T>();
+		script.mySkin = Skin();
+		script.buttonClick = Clip("buttonClick");
+		return script;
 	}
 
 	static GameObject MenuAudio()
@@ -83,11 +86,9 @@ public static class Scenes
 	public static void MainMenu0()
 	{
 		var menu = Menu<Menu0>();
-		menu.mySkin = Skin();
 		menu.title = Tex("title");
 		menu.texBG = Tex("texBG");
 		menu.texQuit = Tex("texQuit");
-		menu.buttonClick = Clip("buttonClick");
 
 		var mainCamera = Obj("Main Camera", 0, 2, -12);
 		mainCamera.AddComponent<Camera>();
@@ -126,32 +127,32 @@ public static class Scenes
 		launcher.AddComponent<AudioSource>();
 		Body(launcher);
 		Obj("Rocket", 0, 1, 0, launcher);
-		dynamic launcherAI = launcher.AddComponent<T>();
-		launcherAI.model = launcher.transform;
+		Launcher<T>(launcher);
+	}
+
+	/// <summary>A launcher script on the enemy that fires from its rocketPostion child.</summary>
+	static T Launcher<T>(GameObject enemy) where T : MonoBehaviour
+	{
+		dynamic launcherAI = enemy.AddComponent<T>();
+		launcherAI.model = enemy.transform;
 		launcherAI.attackAnim = Anim("Launcher_fire");
-		launcherAI.rocketPostion = Obj("rocketPostion", 0, 1, 1, launcher);
+		launcherAI.rocketPostion = Obj("rocketPostion", 0, 1, 1, enemy);
+		return launcherAI;
 	}
 
 	public static void LevelSelect()
 	{
-		var menu = Menu<Menu>();
-		menu.mySkin = Skin();
-		menu.buttonClick = Clip("buttonClick");
+		Menu<Menu>();
 	}
 
 	public static void SettingsMenu()
 	{
-		var menu = Menu<MainMenu>();
-		menu.mySkin = Skin();
-		menu.buttonClick = Clip("buttonClick");
-		menu.MenuAudio = MenuAudio();
+		Menu<MainMenu>().MenuAudio = MenuAudio();
 	}
 
 	public static void HelpMenu()
 	{
 		var menu = Menu<HelpAndQuitMenu>();
-		menu.mySkin = Skin();
-		menu.buttonClick = Clip("buttonClick");
 		menu.okTex = Tex("okTex");
 		menu.helptex = Tex("helptex");
 		menu.MenuAudio = MenuAudio();
@@ -261,10 +262,7 @@ public static class Scenes
 		(stair.moveAnim, stair.attackAnim, stair.idleAnim) = (Anim("Run"), Anim("Fire_standing"), Anim("Idle"));
 		spawner.enemy6 = RifleSoldier("enemy6", "Enemy6", player, true);
 		spawner.enemy7 = Enemy("enemy7", "Enemy7");
-		var launcherAI = spawner.enemy7.AddComponent<LauncherEnemy>();
-		launcherAI.model = spawner.enemy7.transform;
-		launcherAI.attackAnim = Anim("Launcher_fire");
-		launcherAI.rocketPostion = Obj("rocketPostion", 0, 1, 1, spawner.enemy7);
+		var launcherAI = Launcher<LauncherEnemy>(spawner.enemy7);
 		launcherAI.rocketObject = Prefab("Rocket");
 		Box(launcherAI.rocketObject, 0.5f, 0.4f, 0.3f).AddComponent<RocketCollision>();
 		Body(launcherAI.rocketObject);
