@@ -192,18 +192,9 @@ public static class Scenes
 		gm.Style_b = new GUIStyle { name = "Style_b" };
 		gm.Style_c = new GUIStyle { name = "Style_c" };
 		gm.Style_d = new GUIStyle { name = "Style_d" };
-		gm.clockFG = Tex("clockFG");
-		gm.texsnipperPointer = Tex("texsnipperPointer");
-		gm.missionFailed = Tex("missionFailed");
-		gm.texFire = Tex("texFire");
-		gm.vehicleremainings = Tex("vehicleremainings");
-		gm.bulletsremainings = Tex("bulletsremainings");
-		gm.Distanceremainings = Tex("Distanceremainings");
-		gm.texSnipper = Tex("texSnipper");
-		gm.targetPointer = Tex("targetPointer");
-		gm.texBG = Tex("texBG");
-		gm.pauseTex = Tex("pauseTex");
-		gm.levelCompleted = Tex("levelCompleted");
+		foreach (string texture in new[] { "clockFG", "texsnipperPointer", "missionFailed", "texFire", "vehicleremainings", "bulletsremainings", "Distanceremainings",
+			"texSnipper", "targetPointer", "texBG", "pauseTex", "levelCompleted" })
+			typeof(GameManager).GetField(texture).SetValue(gm, Tex(texture));
 		foreach (string clip in new[] { "FireSound", "ReloadSound", "ReloadSound_1", "metalSound", "woodSound", "buttonclick", "explosionSound" })
 			typeof(GameManager).GetField(clip).SetValue(gm, Clip(clip));
 		foreach (string effect in new[] { "prefebFireEffect", "prefebTerrain", "heliEffectss", "metal", "smoke", "bloodSplash", "wood", "Regdoll",
