@@ -226,23 +226,13 @@ public static class Scenes
 		var spawner = Obj("EnemyInstantiate").AddComponent<EnemyInstantiate>();
 		spawner.enmPos2 = Obj("enmPos2", 140, -4.1f, -60).transform;
 		spawner.enmPos3 = Obj("enmPos3", 120.2674f, -4.1f, -31.38f).transform;
-		spawner.enemy1 = Enemy("enemy1", "Enemy1");
-		var ai2 = spawner.enemy1.AddComponent<EnemyAI2>();
-		ai2.player = player.transform;
-		ai2.target = ai2.model = spawner.enemy1.transform;
-		(ai2.muzzelFlash, ai2.muzzelFlashPosition, ai2.metaleffect) = (Prefab("muzzelFlash"), Obj("muzzelFlashPosition", 0, 0.3f, 0.6f, spawner.enemy1), Prefab("metaleffect"));
-		(ai2.moveAnim, ai2.attackAnim, ai2.attackDist1, ai2.attackDist2) = (Anim("Run"), Anim("Fire_standing"), 40, 60);
+		spawner.enemy1 = Gunner<EnemyAI2>("enemy1", "Enemy1", player, 40, 60);
 		spawner.enemy2 = RifleSoldier("enemy2", "Enemy2", player, true);
-		spawner.enemy3 = Enemy("enemy3", "Enemy3");
-		var ai3 = spawner.enemy3.AddComponent<EnemyAI3>();
-		ai3.player = player.transform;
-		ai3.target = ai3.model = spawner.enemy3.transform;
-		(ai3.muzzelFlash, ai3.muzzelFlashPosition, ai3.metaleffect) = (ai2.muzzelFlash, Obj("muzzelFlashPosition", 0, 0.3f, 0.6f, spawner.enemy3), ai2.metaleffect);
-		(ai3.moveAnim, ai3.attackAnim, ai3.attackDist1, ai3.attackDist2) = (Anim("Run"), Anim("Fire_standing"), 10, 40);
+		spawner.enemy3 = Gunner<EnemyAI3>("enemy3", "Enemy3", player, 10, 40);
 		spawner.enemy4 = Enemy("enemy4", "Enemy4");
 		var rifleman = spawner.enemy4.AddComponent<RifleEnmey>();
 		(rifleman.model, rifleman.attackDist) = (spawner.enemy4.transform, 25);
-		(rifleman.muzzelFlash, rifleman.muzzelFlashPosition) = (ai2.muzzelFlash, Obj("muzzelFlashPosition", 0, 0.3f, 0.6f, spawner.enemy4));
+		(rifleman.muzzelFlash, rifleman.muzzelFlashPosition) = (Prefab("muzzelFlash"), Obj("muzzelFlashPosition", 0, 0.3f, 0.6f, spawner.enemy4));
 		(rifleman.idleAnim, rifleman.attackAnim, rifleman.dieAnim) = (Anim("Idle"), Anim("Fire_standing"), Anim("Daying_on_back"));
 		var patrol = spawner.enemy4.AddComponent<EnemyScriptActiveDeactive>();
 		(patrol.patrolScript, patrol.AIscript) = (spawner.enemy4.AddComponent<PatrolBehavior>(), rifleman);
@@ -336,6 +326,23 @@ public static class Scenes
 		enemy.AddComponent<Animation>();
 		enemy.AddComponent<AudioSource>();
 		Body(enemy);
+		return enemy;
+	}
+
+	/// <summary>An enemy that walks to the player and shoots (EnemyAI2 or EnemyAI3), with its script's attack distances.</summary>
+	static GameObject Gunner<T>(string name, string tag, GameObject player, float attackDist1, float attackDist2) where T : MonoBehaviour
+	{
+		var enemy = Enemy(name, tag);
+		dynamic ai = enemy.AddComponent<T>();
+		ai.player = player.transform;
+		ai.target = ai.model = enemy.transform;
+		ai.muzzelFlash = Prefab("muzzelFlash");
+		ai.muzzelFlashPosition = Obj("muzzelFlashPosition", 0, 0.3f, 0.6f, enemy);
+		ai.metaleffect = Prefab("metaleffect");
+		ai.moveAnim = Anim("Run");
+		ai.attackAnim = Anim("Fire_standing");
+		ai.attackDist1 = attackDist1;
+		ai.attackDist2 = attackDist2;
 		return enemy;
 	}
 
