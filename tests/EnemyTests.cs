@@ -125,6 +125,12 @@ public class EnemyTests : GameTest
 		enemy.GetComponent<Animation>().Play("Daying_on_back");
 		Host.Frame();
 		Assert.True(attack.enabled);
+		enemy.GetComponent<Animation>().Stop();
+		Host.Frame();
+		Assert.True(patrol.enabled);
+		enemy.GetComponent<Animation>().Play("MG_Die_on_belt");
+		Host.Frame();
+		Assert.True(attack.enabled);
 	}
 
 	[Fact]
