@@ -234,14 +234,16 @@ namespace UnityEngine
 			}
 		}
 
-		/// <summary>Plays the state and stops the others of its layer.</summary>
+		/// <summary>Plays the state and stops the others of its layer; a state that is playing goes on
+		/// without rewinding.</summary>
 		public bool Play(string animation)
 		{
 			AnimationState s = this[animation];
+			if (!IsPlaying(animation))
+				s.startTime = Time.time;
 			foreach (AnimationState other in states.Values.Where(o => o.layer == s.layer))
 				other.playing = false;
 			s.playing = true;
-			s.startTime = Time.time;
 			return true;
 		}
 
