@@ -187,9 +187,9 @@ public class HeliSoldierAI : MonoBehaviour {
 		hit = new RaycastHit();
 		int RandomNumber = Random.Range(0,5);
 		
-		// Damage is applied only when the first collider on the ray is tagged Player; each hit
-		// removes 0.4 from the shared static health.
-		if(Physics.Raycast(this.transform.position,direction, out hit)){
+		// Damage is applied only for a shot, the frame its flame is spawned, and only when the first
+		// collider on the ray is tagged Player; each hit removes 0.4 from the shared static health.
+		if(flme != null && Physics.Raycast(this.transform.position,direction, out hit)){
 		
 			if(hit.collider.tag == "Player")
 			{

@@ -204,6 +204,18 @@ public class EnemyTests : GameTest
 	}
 
 	[Fact]
+	public void AHelicopterSoldierAtThePlayerShootsOncePerAttackNotEveryFrame()
+	{
+		Level(0);
+		GameObject soldier = GameObject.Find("HeliSoldier1");
+		soldier.transform.position = Scenes.PlayerStart + new Vector3(1.55f, 0, 0);
+		GameObject.Find("E1").transform.position = soldier.transform.position;
+		soldier.GetComponent<HeliSoldierAI>().enabled = true;
+		Wait(0.5f);
+		Assert.Equal(1000 - 0.4f, GameManager.MAX_HEALTH, 3);
+	}
+
+	[Fact]
 	public void LevelTwosQuickHelicopterSpawnsItsSoldiersToo()
 	{
 		HeliAI.heliEnemiesJumpOut = HeliAIReturn.heliDepart = HeliScriptInvoke.shouldInstanteH_enemy = false;
