@@ -231,7 +231,7 @@ public static class Scenes
 		spawner.enemy3 = Gunner<EnemyAI3>("enemy3", "Enemy3", player, 10, 40);
 		spawner.enemy4 = Enemy("enemy4", "Enemy4");
 		var rifleman = spawner.enemy4.AddComponent<RifleEnmey>();
-		(rifleman.model, rifleman.attackDist) = (spawner.enemy4.transform, 25);
+		(rifleman.model, rifleman.attackDist) = (spawner.enemy4.transform, 18);
 		(rifleman.muzzelFlash, rifleman.muzzelFlashPosition) = (Prefab("muzzelFlash"), Obj("muzzelFlashPosition", 0, 0.3f, 0.6f, spawner.enemy4));
 		(rifleman.idleAnim, rifleman.attackAnim, rifleman.dieAnim) = (Anim("Idle"), Anim("Fire_standing"), Anim("Daying_on_back"));
 		var patrol = spawner.enemy4.AddComponent<EnemyScriptActiveDeactive>();

@@ -57,6 +57,8 @@ public class LauncherEnemy : MonoBehaviour {
       				{
       			// Moves the attack clip to a layer below the base layer when out of range.
       			model.animation[attackAnim.name].layer = ((-1));
+      			CancelInvoke("Anim");
+      			isAttackAnimationStart = false;
       				print("lower");
       			
       				}

@@ -85,6 +85,8 @@ public class LauncherEnemy1 : MonoBehaviour
 		{
 			// Layer -1 puts the attack clip below other layers while the player is out of range.
 			model.animation[attackAnim.name].layer = -1;
+			CancelInvoke("Anim");
+			isAttackAnimationStart = false;
 			print("lower");
 		}
 	}

@@ -77,6 +77,8 @@ public class LauncherEnemy_menu : MonoBehaviour
 		else
 		{
 			model.animation[attackAnim.name].layer = -1;
+			CancelInvoke("Anim");
+			isAttackAnimationStart = false;
 			print("lower");
 		}
 	}

@@ -63,6 +63,8 @@ public class RifleEnmey : StaticEnemyAI
 		else
 		{
 			model.animation[attackAnim.name].layer = -1;
+			CancelInvoke("Anim");
+			isAttackAnimationStart = false;
 		}
 	}
 

@@ -119,6 +119,10 @@ public class EnemyTests : GameTest
 		Assert.True(attack.enabled);
 		Wait(1.6f);
 		Assert.Equal(health - 10, GameManager.MAX_HEALTH);
+		enemy.transform.position = Scenes.PlayerStart + new Vector3(0, -12, 14);
+		Wait(3);
+		Assert.True(attack.enabled);
+		Assert.Equal(health - 10, GameManager.MAX_HEALTH);
 		enemy.transform.position = Scenes.PlayerStart + new Vector3(0, -12, 40);
 		Host.Frame();
 		Assert.True(patrol.enabled);
@@ -144,6 +148,9 @@ public class EnemyTests : GameTest
 		Wait(1.4f);
 		Assert.Equal(0, Count("Rocket(Clone)"));
 		Wait(2.6f);
+		Assert.Equal(960, GameManager.MAX_HEALTH);
+		GameObject.Find("Launcher_enemy").transform.position = new Vector3(-50, -4.1f, -100);
+		Wait(4);
 		Assert.Equal(960, GameManager.MAX_HEALTH);
 	}
 

@@ -204,5 +204,9 @@ public class MenuTests : GameTest
 		Wait(0.5f);
 		Assert.Equal(1, Count("Rocket(Clone)"));
 		Assert.Equal(180, launcher.eulerAngles.y, 1);
+		Assert.Equal(980, GameManager.MAX_HEALTH);
+		launcher.position = new Vector3(0, 0, 30);
+		Wait(4);
+		Assert.Equal(980, GameManager.MAX_HEALTH);
 	}
 }
