@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 
 /// <summary>
-/// Hides a rocket clone when something hits the player or a "WoodenTower".
+/// Hides this rocket when it hits the player or a "WoodenTower".
 /// </summary>
 [Serializable]
 public class RocketCollision : MonoBehaviour
@@ -11,13 +11,11 @@ public class RocketCollision : MonoBehaviour
 	{
 		if (collision.gameObject.tag == "Player")
 		{
-			// Find returns an arbitrary active "Rocket(Clone)", not necessarily this one, and
-			// throws if none is active.
-			GameObject.Find("Rocket(Clone)").SetActive(false);
+			gameObject.SetActive(false);
 		}
 		if (collision.gameObject.tag == "WoodenTower")
 		{
-			GameObject.Find("Rocket(Clone)").SetActive(false);
+			gameObject.SetActive(false);
 		}
 	}
 

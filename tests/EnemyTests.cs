@@ -182,6 +182,18 @@ public class EnemyTests : GameTest
 	}
 
 	[Fact]
+	public void ARocketThatHitsThePlayerHidesItselfAndNotAnotherRocket()
+	{
+		Level(0);
+		GameObject rocket = Spawner.enemy7.GetComponent<LauncherEnemy>().rocketObject;
+		var flying = (GameObject)Object.Instantiate(rocket, Scenes.PlayerStart + new Vector3(0, 50, 0), Quaternion.identity);
+		var hitting = (GameObject)Object.Instantiate(rocket, Scenes.PlayerStart, Quaternion.identity);
+		Frames(1);
+		Assert.True(flying.activeSelf);
+		Assert.False(hitting.activeSelf);
+	}
+
+	[Fact]
 	public void HelicopterDropsFourSoldiersWhoWalkToThePlayerAndHandOverToTheirRifles()
 	{
 		HeliAI.heliEnemiesJumpOut = HeliAIReturn.heliDepart = HeliScriptInvoke.shouldInstanteH_enemy = false;
