@@ -33,9 +33,6 @@ public class Menu0 : MonoBehaviour{
     public static AndroidJavaObject jObject;
 	public void Start(){
 		
-		AdsManager.ShowAdmobInterstitial();
-		AdsManager.ShowBanner();
-		
 			if(PlayerPrefs.GetString("SoundOn") == "False" )
 				AudioListener.volume = 0;
 			else

@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -27,6 +28,10 @@ public class MenuTests : GameTest
 		Click(100, 350);
 		Assert.False(AdsManager.isBannerShown);
 		Assert.Equal(2, Application.loadedLevel);
+		int seen = Host.Log.Count;
+		Click(100, 70);
+		Host.Frame();
+		Assert.Equal(new[] { "[ads] ShowBanner" }, Host.Log.Skip(seen).Where(l => l.StartsWith("[ads]")));
 	}
 
 	[Fact]
