@@ -750,7 +750,7 @@ static public int score = 0;
 		if (MAX_HEALTH <= 25 && MAX_HEALTH >= 0 && !fourthdest) 
 		{
 			GameObject dieEffectInstance = (GameObject)Instantiate(dieEffect,VehicleFourPoint.transform.position,VehicleFourPoint.transform.rotation);
-			GameObject vOBJ2 = (GameObject)Instantiate(v3destroy,VehicleFourPoint.transform.position,VehicleFourPoint.transform.rotation);
+			GameObject vOBJ2 = (GameObject)Instantiate(v4destroy,VehicleFourPoint.transform.position,VehicleFourPoint.transform.rotation);
 			Destroy (dieEffectInstance, 1.4f);
 			Destroy(VehicleFourPoint,0);
 			AudioSource.PlayClipAtPoint(explosionSound, transform.position);
@@ -761,7 +761,7 @@ static public int score = 0;
 		
 		if (isSnipper)
 			gun1.SetActive (false);
-		else
+		else if (!isPause && !chkforgamegui)
 			gun1.SetActive (true);
 			
 	}
@@ -1034,6 +1034,7 @@ guiSkin.customStyles[0].fontSize = Screen.width / 15;
 					if(enemyHelifire_1 >= 10 && PlayerPrefs.GetInt("levelno_4") == 5)
 					{
 						tankss = (GameObject)Instantiate(dieEffect, hit.point, transform.rotation);
+						Destroy(tankss, 1.4f);
 						if(!enemyHelifire_2)
 							helicounter ++;
 						Destroy(smokeInstance,8f);
@@ -1044,6 +1045,7 @@ guiSkin.customStyles[0].fontSize = Screen.width / 15;
 					if(enemyHelifire_1 >= 50 && PlayerPrefs.GetInt("levelno_4") == 6)
 					{
 						tankss = (GameObject)Instantiate(dieEffect, hit.point, transform.rotation);
+						Destroy(tankss, 1.4f);
 						if(!enemyHelifire_2)
 							helicounter ++;
 						Destroy(smokeInstance,8f);
@@ -1125,6 +1127,7 @@ guiSkin.customStyles[0].fontSize = Screen.width / 15;
 				HitHeliEnemy();
 				
 				bloodEffect = (GameObject)Instantiate(bloodSplash, hit.point, transform.rotation);
+				Destroy (bloodEffect, 1);
 				
 				
 				

@@ -159,7 +159,7 @@ public class LevelTests : GameTest
 	[InlineData(760, 740, "VehicleOnePoint", "vdestroy")]
 	[InlineData(620, 600, "VehicleFivePoint", "v3destroy")]
 	[InlineData(450, 380, "VehicleThreePoint", "v3destroy")]
-	[InlineData(100, 10, "VehicleFourPoint", "v3destroy")]
+	[InlineData(100, 10, "VehicleFourPoint", "v4destroy")]
 	public void EachHealthBandSmokesThenDestroysItsVehicleOnce(float smokeAt, float destroyAt, string vehicle, string wreck)
 	{
 		Level(0);
