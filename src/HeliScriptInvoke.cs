@@ -26,7 +26,7 @@ public class HeliScriptInvoke : MonoBehaviour {
 	// Use this for initialization
 	public virtual void Start () {
 		
-		// The helicopter timeline: audio at 5 s, cancelled at 20, arrival at 45, radio calls at 46
+		// The helicopter timeline: audio at 5 s, stopped at 20, arrival at 45, radio calls at 46
 		// and 47.
 		Invoke ("HeliflyToArrive",45);
 		Invoke("StartHeliAudio", 5);
@@ -98,7 +98,7 @@ public class HeliScriptInvoke : MonoBehaviour {
 	
 	public virtual void  StopHeliAudio ()
 	{
-		// Only cancels a pending call; it does not stop a clip already playing.
 		CancelInvoke("StartHeliAudio");
+		audio.Stop();
 	}
 }

@@ -163,7 +163,7 @@ public class HeliSoldierAI : MonoBehaviour {
 		// flme stays null.
 		if(!model.animation.IsPlaying(attackAnim.name)) 
 		{
-			if( !model.animation.IsPlaying("Daying_on_belt")&&!model.animation.IsPlaying("MRG_Daying_squat")&&!model.animation.IsPlaying("Daying_squat")) 
+			if( !model.animation.IsPlaying("Daying_on_belt")&&!model.animation.IsPlaying("MRG_Daying_squat")&&!model.animation.IsPlaying("Daying_squat")&&!model.animation.IsPlaying("Daying_on_back")) 
 			{
 		
 				flme = (GameObject)Instantiate(flame,posGo.transform.position,posGo.transform.rotation);

@@ -121,9 +121,8 @@ public class LauncherEnemy : MonoBehaviour {
   		}
   		}
       				isRocketFire=true;
-      				// Only the latest rocket is tracked. A new shot within 3 seconds replaces
-      				// prefebRL, so the earlier invoke destroys the newer rocket.
-      				Invoke("DestroyRocket", 3);
+      				// Each rocket is removed 3 seconds after its own launch.
+      				Destroy(prefebRL, 3);
 		}
 		
 		
