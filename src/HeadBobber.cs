@@ -14,8 +14,8 @@ public class Headbobber : MonoBehaviour
 	public virtual void Update()
 	{
 		float num = 0f;
-		float y = Vector3.up.y;
-		float y2 = Vector3.down.y;
+		float y = Input.GetAxis("Horizontal");
+		float y2 = Input.GetAxis("Vertical");
 		bool flag = Mathf.Abs(y) == 0f && Mathf.Abs(y2) == 0f;
 		if (flag)
 		{

@@ -291,7 +291,7 @@ public class EnemyTests : GameTest
 	}
 
 	[Fact]
-	public void RotorsFansTyresBallsAndTheHeadBobMove()
+	public void RotorsFansTyresAndBallsMoveAndTheHeadBobsOnlyWithMovementInput()
 	{
 		PlayerPrefs.SetInt("rotate", 1);
 		Level(0);
@@ -305,6 +305,8 @@ public class EnemyTests : GameTest
 		for (int i = 0; i < turning.Length; i++)
 			Assert.NotEqual(before[i], turning[i].rotation);
 		Assert.NotEqual(fan, GameObject.Find("Fan").transform.position);
+		Assert.Equal(gun, GameObject.Find("gun1").transform.localPosition.y);
+		Frames(3, new FrameInput { key = KeyCode.UpArrow });
 		Assert.NotEqual(gun, GameObject.Find("gun1").transform.localPosition.y);
 		Assert.Contains("heliLoop", Host.TakeSounds());
 		Wait(0.4f);

@@ -23,7 +23,7 @@ namespace UnityEngine
 		public TouchPhase phase;
 	}
 
-	public enum KeyCode { None, Escape }
+	public enum KeyCode { None, Escape, UpArrow, DownArrow, RightArrow, LeftArrow }
 
 	/// <summary>Input coordinates start bottom left; the host hands in each frame's input.</summary>
 	public static class Input
@@ -38,7 +38,9 @@ namespace UnityEngine
 		public static Vector3 mousePosition => frameTouches.Length > 0 ? (Vector3)frameTouches[0].position : Vector3.zero;
 		public static bool GetMouseButton(int button) => button == 0 && frameTouches.Length > 0;
 		public static bool GetKeyDown(KeyCode key) => key == frameKey;
-		public static float GetAxis(string axisName) => axisName == "Mouse X" ? frameDrag.x : axisName == "Mouse Y" ? frameDrag.y : 0;
+		public static float GetAxis(string axisName) => axisName == "Mouse X" ? frameDrag.x : axisName == "Mouse Y" ? frameDrag.y
+			: axisName == "Horizontal" ? Key(KeyCode.RightArrow) - Key(KeyCode.LeftArrow) : axisName == "Vertical" ? Key(KeyCode.UpArrow) - Key(KeyCode.DownArrow) : 0;
+		static float Key(KeyCode key) => frameKey == key ? 1 : 0;
 	}
 
 	public static class Screen
