@@ -121,7 +121,6 @@ public class Menu : MonoBehaviour
 			}
 			}
 			
-			// This button shows the indicator but requests no scene load.
 			if(PlayerPrefs.GetInt("levelno_3")==3)
 			{
 			if (GUI.Button( new Rect (Screen.width * 0.55f, Screen.height * 0.28f, Screen.width * 0.12f, Screen.width * 0.12f),string.Empty, mySkin.customStyles[10])) 
@@ -129,6 +128,8 @@ public class Menu : MonoBehaviour
 				if(PlayerPrefs.GetString("SoundOn")=="True")
             	audio.PlayOneShot(buttonClick,1);
 				StartCoroutine(Load());
+				PlayerPrefs.SetInt("chkforgunselection",3);
+  				Application.LoadLevel(5);
 				 
  			}
 			}

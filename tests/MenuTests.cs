@@ -141,6 +141,7 @@ public class MenuTests : GameTest
 
 	[Theory]
 	[InlineData("levelno_2", 2, 500, 4)]
+	[InlineData("levelno_3", 3, 780, 5)]
 	[InlineData("levelno_4", 4, 1050, 5)]
 	public void LevelSelectOpensALockedLevelOnlyWhenItsKeyHoldsItsNumber(string key, int number, float x, int scene)
 	{
