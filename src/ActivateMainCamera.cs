@@ -20,8 +20,6 @@ public class ActivateMainCamera : MonoBehaviour
 	
 	public ActivateMainCamera() : base()
 	{
-		SW = Screen.width;
-		SH = Screen.height;
 	}
 	
 	public virtual void Start()
@@ -43,6 +41,8 @@ public class ActivateMainCamera : MonoBehaviour
 	
 	public virtual void OnGUI()
 	{
+		SW = Screen.width;
+		SH = Screen.height;
 		// The title is 60% of the screen width with a 460:29 aspect ratio; at SW 1000 it is 600 by
 		// about 37.8 pixels.
 		GUI.DrawTexture (new Rect ((SW-SW*0.6f)/2, (SH-SW*0.9f*29/460)/2, SW*0.6f, SW*0.6f*29/460),starttexture);

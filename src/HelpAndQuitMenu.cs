@@ -72,15 +72,15 @@ public class HelpAndQuitMenu : MonoBehaviour
     public HelpAndQuitMenu()
     {
         this.istexTryMe = true;
+    }
+
+    public virtual void Start()
+    {
         this.SW = (float)Screen.width;
         this.SH = (float)Screen.height;
         // A square whose side is 25.6% of screen height, in the bottom-left corner. At a height of
         // 1080 the side is about 276 px.
         this.rectTryMe = new Rect(0f, (float)Screen.height - (float)Screen.height * 0.256f, (float)Screen.height * 0.256f, (float)Screen.height * 0.256f);
-    }
-
-    public virtual void Start()
-    {
         // Any value other than "False", including a missing key, is rewritten as "True", so
         // comparisons against "True" see one of two values.
         if (PlayerPrefs.GetString("MusicOn") == "False")

@@ -37,11 +37,11 @@ public class Menu : MonoBehaviour
 	
     public Menu ()
 	{
+	}
+	 void Start() {
 		 SW = Screen.width;
 	     SH = Screen.height;
 		 rectTryMe = new Rect (0, Screen.height - Screen.height * 0.256f, Screen.height * 0.256f, Screen.height * 0.256f);
-	}
-	 void Start() {
 		
 		// Only the exact stored string "False" mutes; a missing key returns an empty string and
 		// falls to the else branch, so sound starts on.

@@ -21,17 +21,20 @@ public class Menu0 : MonoBehaviour{
 	private static bool isMenuAds=true;
 	public GUISkin mySkin;
 	/// <summary>
-	/// Screen size is read once when the component is created, so later resolution or orientation
-	/// changes do not move the layout.
+	/// Screen size is read once at Start, so later resolution or orientation changes do not move
+	/// the layout.
 	/// </summary>
-	float SW = Screen.width;
-	float SH = Screen.height;
-	Rect rectTryMe = new Rect(0, Screen.height-(Screen.height*.256f), Screen.height*.256f, Screen.height*.256f);
+	float SW;
+	float SH;
+	Rect rectTryMe;
 	bool istexTryMe=true;
 	public GameObject MenuAudio;
 	public static AndroidJavaClass pluginClass;
     public static AndroidJavaObject jObject;
 	public void Start(){
+		SW = Screen.width;
+		SH = Screen.height;
+		rectTryMe = new Rect(0, Screen.height-(Screen.height*.256f), Screen.height*.256f, Screen.height*.256f);
 		
 			if(PlayerPrefs.GetString("SoundOn") == "False" )
 				AudioListener.volume = 0;

@@ -11,9 +11,6 @@ public class MouseLock : MonoBehaviour
 		this.maximumX = 360f;
 		this.minimumY = -20f;
 		this.maximumY = 20f;
-		// The turning area is the left 85% of the screen at full height. A 1000-pixel-wide screen
-		// gives 850 pixels, so touches on the right strip never turn the view.
-		this.rectRotate = new Rect(0f, 0f, (float)Screen.width - (float)Screen.width * 0.15f, (float)Screen.height);
 	}
 
 	public virtual void Update()
@@ -132,6 +129,9 @@ public class MouseLock : MonoBehaviour
 
 	public virtual void Start()
 	{
+		// The turning area is the left 85% of the screen at full height. A 1000-pixel-wide screen
+		// gives 850 pixels, so touches on the right strip never turn the view.
+		this.rectRotate = new Rect(0f, 0f, (float)Screen.width - (float)Screen.width * 0.15f, (float)Screen.height);
 		bool flag = base.rigidbody;
 		if (flag)
 		{
