@@ -83,17 +83,20 @@ public class HeliScriptInvoke : MonoBehaviour {
 	
 	public virtual void StartHeliAudio ()
 	{
-		audio.PlayOneShot(enemyHeliAudio,2);
+		if(PlayerPrefs.GetString("SoundOn")=="True")
+			audio.PlayOneShot(enemyHeliAudio,2);
 	}
 	
 	public virtual void  BackupSound ()
 	{
-		audio.PlayOneShot(needBackupSound,1);
+		if(PlayerPrefs.GetString("SoundOn")=="True")
+			audio.PlayOneShot(needBackupSound,1);
 	}
 	
 	public virtual void  CleardSound ()
 	{
-		audio.PlayOneShot(areaCleardSound,1);
+		if(PlayerPrefs.GetString("SoundOn")=="True")
+			audio.PlayOneShot(areaCleardSound,1);
 	}
 	
 	public virtual void  StopHeliAudio ()

@@ -223,6 +223,16 @@ public class EnemyTests : GameTest
 	}
 
 	[Fact]
+	public void HelicopterAndRadioStaySilentWithSoundOff()
+	{
+		HeliAI.heliEnemiesJumpOut = HeliAIReturn.heliDepart = HeliScriptInvoke.shouldInstanteH_enemy = false;
+		Level(0);
+		PlayerPrefs.SetString("SoundOn", "False");
+		Wait(47.1f);
+		Assert.Empty(Host.TakeSounds().FindAll(s => s == "enemyHeli" || s == "needBackup" || s == "areaCleard"));
+	}
+
+	[Fact]
 	public void AHelicopterSoldierAtThePlayerShootsOncePerAttackNotEveryFrame()
 	{
 		Level(0);
