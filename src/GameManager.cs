@@ -862,7 +862,6 @@ guiSkin.customStyles[0].fontSize = Screen.width / 15;
 	{
 		if(PlayerPrefs.GetString("SoundOn")=="True") {
 			AudioListener.volume = 1;
-			AudioSource.PlayClipAtPoint(buttonclick, transform.position);
 			audio.PlayOneShot(buttonclick,1.0F);
 		}
 	}

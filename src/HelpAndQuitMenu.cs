@@ -217,7 +217,6 @@ public class HelpAndQuitMenu : MonoBehaviour
     {
         if (PlayerPrefs.GetString("SoundOn") == "True")
         {
-            AudioSource.PlayClipAtPoint(this.buttonClick, this.transform.position);
             this.audio.PlayOneShot(this.buttonClick, 1f);
         }
     }

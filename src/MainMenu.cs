@@ -188,7 +188,6 @@ public class MainMenu : MonoBehaviour
         // The click is played only when the flag is exactly "True"; Start has normalised it.
         if (PlayerPrefs.GetString("SoundOn") == "True")
         {
-            AudioSource.PlayClipAtPoint(this.buttonClick, this.transform.position);
             // Needs an AudioSource on this GameObject.
             this.audio.PlayOneShot(this.buttonClick, 1f);
         }
