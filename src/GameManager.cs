@@ -147,8 +147,8 @@ public int SpareTotal=0,Enemy5Kills=0,Enemy7Kills=0;
 	public int blinking = 1;
 	public CharacterController character;
 	public Renderer muzzleFlash_1;
-	float SW=Screen.width;
-	float SH =Screen.height;
+	float SW;
+	float SH;
 
 	public GUISkin guiSkin, mySkin;
 	public Texture texsnipperPointer;
@@ -225,6 +225,8 @@ static public int score = 0;
 
 	void Start ()
 	{
+		SW=Screen.width;
+		SH =Screen.height;
 		mission_complete = false;
 
 		
