@@ -12,16 +12,6 @@ public class ActivateMainCamera : MonoBehaviour
 	
 	
 	
-	private float SW;
-	
-	private float SH;
-	
-	
-	
-	public ActivateMainCamera() : base()
-	{
-	}
-	
 	public virtual void Start()
 	{
 		Time.timeScale = 1f;
@@ -41,8 +31,8 @@ public class ActivateMainCamera : MonoBehaviour
 	
 	public virtual void OnGUI()
 	{
-		SW = Screen.width;
-		SH = Screen.height;
+		float SW = Screen.width;
+		float SH = Screen.height;
 		// The title is 60% of the screen width with a 460:29 aspect ratio; at SW 1000 it is 600 by
 		// about 37.8 pixels.
 		GUI.DrawTexture (new Rect ((SW-SW*0.6f)/2, (SH-SW*0.9f*29/460)/2, SW*0.6f, SW*0.6f*29/460),starttexture);

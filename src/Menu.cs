@@ -35,9 +35,6 @@ public class Menu : MonoBehaviour
 	
 	 [System.NonSerialized]public  static AndroidJavaObject jObject;
 	
-    public Menu ()
-	{
-	}
 	 void Start() {
 		 SW = Screen.width;
 	     SH = Screen.height;

@@ -38,8 +38,14 @@ namespace UnityEngine
 		public static Vector3 mousePosition => frameTouches.Length > 0 ? (Vector3)frameTouches[0].position : Vector3.zero;
 		public static bool GetMouseButton(int button) => button == 0 && frameTouches.Length > 0;
 		public static bool GetKeyDown(KeyCode key) => key == frameKey;
-		public static float GetAxis(string axisName) => axisName == "Mouse X" ? frameDrag.x : axisName == "Mouse Y" ? frameDrag.y
-			: axisName == "Horizontal" ? Key(KeyCode.RightArrow) - Key(KeyCode.LeftArrow) : axisName == "Vertical" ? Key(KeyCode.UpArrow) - Key(KeyCode.DownArrow) : 0;
+		public static float GetAxis(string axisName) => axisName switch
+		{
+			"Mouse X" => frameDrag.x,
+			"Mouse Y" => frameDrag.y,
+			"Horizontal" => Key(KeyCode.RightArrow) - Key(KeyCode.LeftArrow),
+			"Vertical" => Key(KeyCode.UpArrow) - Key(KeyCode.DownArrow),
+			_ => 0,
+		};
 		static float Key(KeyCode key) => frameKey == key ? 1 : 0;
 	}
 
