@@ -49,13 +49,13 @@ public class EnemyAI2:MonoBehaviour {  //Enemy2
 		 	}
 		 	if ((Vector3.Distance(model.position, player.position))<attackDist2)
       				{
-			   					if (((Component)this).animation.IsPlaying("Run"))
-        		 					((Component)this).animation.Stop(((Object)moveAnim).name);
+			   					if (animation.IsPlaying("Run"))
+        		 					animation.Stop(moveAnim.name);
         						 // Collapses the walk band so this enemy stays in its firing state
         						 // from here on.
         						 attackDist2=attackDist1;
-        						((Component)this).animation.Play("Fire_standing");
-        						 ((Component)this).rigidbody.constraints=RigidbodyConstraints.FreezeAll;
+        						animation.Play("Fire_standing");
+        						 rigidbody.constraints=RigidbodyConstraints.FreezeAll;
         						Attack();
       			}
 		}
@@ -77,17 +77,17 @@ public class EnemyAI2:MonoBehaviour {  //Enemy2
 		 
  	public virtual void Anim()
  	{
- 		GameObject gameObject=(GameObject)Instantiate((Object)muzzelFlash, muzzelFlashPosition.transform.position, muzzelFlashPosition.transform.rotation);
-  		Destroy((Object)gameObject, 0.07f);
+ 		GameObject flash=(GameObject)Instantiate(muzzelFlash, muzzelFlashPosition.transform.position, muzzelFlashPosition.transform.rotation);
+  		Destroy(flash, 0.07f);
   		
   		//instantiate metal effect
-  		GameObject gameObject1=(GameObject)Instantiate((Object)metaleffect, player.transform.position, player.transform.rotation);
-  		Destroy((Object)gameObject1, 0.07f);
+  		GameObject metalHit=(GameObject)Instantiate(metaleffect, player.transform.position, player.transform.rotation);
+  		Destroy(metalHit, 0.07f);
   
-  		((Component)model).animation.Stop(((Object)moveAnim).name);
+  		model.animation.Stop(moveAnim.name);
   		
-		((Component)model).animation[((Object)attackAnim).name].layer=1;
-		 ((Component)model).animation.Play(((Object)attackAnim).name);
+		model.animation[attackAnim.name].layer=1;
+		 model.animation.Play(attackAnim.name);
 		 // Damage applies only while the player is within attackDist2, which by now equals
 		 // attackDist1; each hit removes 3 health.
 		 if (((Vector3.Distance(model.position, player.position))<=attackDist2))
@@ -96,16 +96,16 @@ public class EnemyAI2:MonoBehaviour {  //Enemy2
 		 }
 		  Vector3 direction= target.transform.position - transform.position;
 		  
-  	if(Physics.Raycast(((Component)this).transform.position, direction, out hit))
+  	if(Physics.Raycast(transform.position, direction, out hit))
   		{
   		
-  		if(((Component)hit.collider).tag == "Container")
+  		if(hit.collider.tag == "Container")
   		{
   		print("targettttt22");
-  		Vector3 vector=hit.point - ((Component)this).transform.position;
-  		Vector3 vector3=Vector3.Reflect(vector, hit.normal);
-  		Debug.DrawLine(((Component)this).transform.position, hit.point, Color.red);
-  		Debug.DrawRay(hit.point, vector3, Color.green);
+  		Vector3 incoming=hit.point - transform.position;
+  		Vector3 reflected=Vector3.Reflect(incoming, hit.normal);
+  		Debug.DrawLine(transform.position, hit.point, Color.red);
+  		Debug.DrawRay(hit.point, reflected, Color.green);
   		}
   		}
  	}

@@ -52,13 +52,13 @@ public class EnemyAI3:MonoBehaviour {  //Enemy3
 		 	}
 		 	if ((Vector3.Distance(model.position, player.position))<attackDist2)
       				{
-			   					if (((Component)this).animation.IsPlaying("Run"))
-        		 					((Component)this).animation.Stop(((Object)moveAnim).name);
+			   					if (animation.IsPlaying("Run"))
+        		 					animation.Stop(moveAnim.name);
         						 // Shrinking the outer range to the inner one freezes this enemy
         						 // in attack mode; later checks use the reduced value.
         						 attackDist2=attackDist1;
-        						((Component)this).animation.Play("Fire_standing");
-        						 ((Component)this).rigidbody.constraints=RigidbodyConstraints.FreezeAll;
+        						animation.Play("Fire_standing");
+        						 rigidbody.constraints=RigidbodyConstraints.FreezeAll;
         						Attack();
       			}
 		}
@@ -85,32 +85,32 @@ public class EnemyAI3:MonoBehaviour {  //Enemy3
 		 
  	public virtual void Anim()
  	{
- 		GameObject gameObject=(GameObject)Instantiate((Object)muzzelFlash, muzzelFlashPosition.transform.position, muzzelFlashPosition.transform.rotation);
-  		Destroy((Object)gameObject, 0.07f);
+ 		GameObject flash=(GameObject)Instantiate(muzzelFlash, muzzelFlashPosition.transform.position, muzzelFlashPosition.transform.rotation);
+  		Destroy(flash, 0.07f);
   		
   		//instantiate metal effect
-  		GameObject gameObject1=(GameObject)Instantiate((Object)metaleffect, player.transform.position, player.transform.rotation);
-  		Destroy((Object)gameObject1, 0.07f);
+  		GameObject metalHit=(GameObject)Instantiate(metaleffect, player.transform.position, player.transform.rotation);
+  		Destroy(metalHit, 0.07f);
   
-  		((Component)model).animation.Stop(((Object)moveAnim).name);
+  		model.animation.Stop(moveAnim.name);
   		
-		((Component)model).animation[((Object)attackAnim).name].layer=1;
-		 ((Component)model).animation.Play(((Object)attackAnim).name);
+		model.animation[attackAnim.name].layer=1;
+		 model.animation.Play(attackAnim.name);
 		 // Every shot takes 0.35 from the shared player health, with no range or hit check here.
 		 GameManager.MAX_HEALTH-=0.35f;
 		 
 		  // GameObject.Find runs on every shot and throws if no object named E1 exists.
 		  Vector3 direction= GameObject.Find("E1").transform.position - transform.position;
 		  
-  	if(Physics.Raycast(((Component)this).transform.position, direction, out hit))
+  	if(Physics.Raycast(transform.position, direction, out hit))
   		{
   		
-  		if(((Component)hit.collider).tag == "Hit")
+  		if(hit.collider.tag == "Hit")
   		{
-  		Vector3 vector=hit.point - ((Component)this).transform.position;
-  		Vector3 vector3=Vector3.Reflect(vector, hit.normal);
-  		Debug.DrawLine(((Component)this).transform.position, hit.point, Color.red);
-  		Debug.DrawRay(hit.point, vector3, Color.green);
+  		Vector3 incoming=hit.point - transform.position;
+  		Vector3 reflected=Vector3.Reflect(incoming, hit.normal);
+  		Debug.DrawLine(transform.position, hit.point, Color.red);
+  		Debug.DrawRay(hit.point, reflected, Color.green);
   		}
   		}
  	}

@@ -18,8 +18,8 @@ public class EnemyScriptActiveDeactive : MonoBehaviour {
 	/// </summary>
 	public virtual void  Update (){
 		if(Vector3.Distance(enemy.position,player.position)<StaticEnemyAI.enemyActivationDistance ||
-		((Component)this).animation.IsPlaying("Daying_on_belt") || ((Component)this).animation.IsPlaying("Daying_on_back") ||
-		((Component)this).animation.IsPlaying("MG_Die_on_belt") || ((Component)this).animation.IsPlaying("MG_Die_on_back")
+		animation.IsPlaying("Daying_on_belt") || animation.IsPlaying("Daying_on_back") ||
+		animation.IsPlaying("MG_Die_on_belt") || animation.IsPlaying("MG_Die_on_back")
 		)
 			{
 				patrolScript.enabled = false;

@@ -51,12 +51,12 @@ public class LauncherEnemy : MonoBehaviour {
          	 	else if ((Vector3.Distance(model.position, player.position))<=attackDist)
       				{
       				Attack();
-      				((Component)this).rigidbody.constraints=RigidbodyConstraints.FreezeAll;
+      				rigidbody.constraints=RigidbodyConstraints.FreezeAll;
       				}
       				else
       				{
       			// Moves the attack clip to a layer below the base layer when out of range.
-      			model.animation[attackAnim.name].layer = ((-1));
+      			model.animation[attackAnim.name].layer = -1;
       			CancelInvoke("Anim");
       			isAttackAnimationStart = false;
       				print("lower");
@@ -83,41 +83,41 @@ public class LauncherEnemy : MonoBehaviour {
 		public virtual void  ZombieHitPlayer (){
   			int rand = UnityEngine.Random.Range(0,2); 
    			if (rand == 0)
-    				((Component)this).audio.PlayOneShot(zombieAttack1, 2.0f);
+    				audio.PlayOneShot(zombieAttack1, 2.0f);
   			else
-   					((Component)this).audio.PlayOneShot(zombieAttack2, 2.0f);
+   					audio.PlayOneShot(zombieAttack2, 2.0f);
 		}
 	
 		
 	
 	public virtual void  ZombieRun (){
-  		((Component)this).audio.PlayOneShot(zombieFootStep, 5.0f);
+  		audio.PlayOneShot(zombieFootStep, 5.0f);
 	}
 	public virtual void Anim()
 	{
 		// Changes the scale on the prefab asset itself, so every later instance inherits it.
 		rocketObject.transform.localScale=new Vector3(0.5f, 0.4f, 0.3f);
-		    prefebRL = ((GameObject)Instantiate((Object)rocketObject, rocketPostion.transform.position, rocketPostion.transform.rotation));
+		    prefebRL = (GameObject)Instantiate(rocketObject, rocketPostion.transform.position, rocketPostion.transform.rotation);
 		// The integer overload of Random.Range excludes its upper bound, giving 450 to 459 as the
 		// upward force. The force is converted to world space, so it follows the enemy's facing.
 		int forceSpeed=UnityEngine.Random.Range(450, 460);
-		       prefebRL.rigidbody.AddForce(((Component)this).transform.TransformDirection(new Vector3((float)5, (float)forceSpeed, (float)2500)));
+		       prefebRL.rigidbody.AddForce(transform.TransformDirection(new Vector3(5f, forceSpeed, 2500f)));
 			model.animation[attackAnim.name].layer = 2;
       			model.animation.Play(attackAnim.name);
       				// Each rocket takes 20 health whether or not it reaches the player.
       				GameManager.MAX_HEALTH-=20;
      				
-      				Vector3 direction= (GameObject.Find ("Player")).transform.position - transform.position;
+      				Vector3 direction= GameObject.Find ("Player").transform.position - transform.position;
 		  			RaycastHit hit;
-  	if(Physics.Raycast(((Component)this).transform.position, direction, out hit))
+  	if(Physics.Raycast(transform.position, direction, out hit))
   		{
   		
-  		if(((Component)hit.collider).tag == "Hit")
+  		if(hit.collider.tag == "Hit")
   		{
-  		Vector3 vector=hit.point - ((Component)this).transform.position;
-  		Vector3 vector3=Vector3.Reflect(vector, hit.normal);
-  		Debug.DrawLine(((Component)this).transform.position, hit.point, Color.red);
-  		Debug.DrawRay(hit.point, vector3, Color.green);
+  		Vector3 incoming=hit.point - transform.position;
+  		Vector3 reflected=Vector3.Reflect(incoming, hit.normal);
+  		Debug.DrawLine(transform.position, hit.point, Color.red);
+  		Debug.DrawRay(hit.point, reflected, Color.green);
   		}
   		}
       				isRocketFire=true;
