@@ -57,11 +57,11 @@ public class LauncherEnemy_menu : MonoBehaviour
 
 	public virtual void Update()
 	{
-		Vector3 vector = player.position - base.transform.position;
-		Quaternion rotation = Quaternion.LookRotation(vector * 2f);
+		Vector3 lookPos = player.position - transform.position;
+		Quaternion rotation = Quaternion.LookRotation(lookPos * 2f);
 		rotation.x = 0;
 		rotation.z = 0;
-		base.transform.rotation = rotation;
+		transform.rotation = rotation;
 		if (GameManager.isPause || GameManager.MAX_HEALTH <= 0)
 		{
 			model.animation.Stop();
@@ -85,7 +85,7 @@ public class LauncherEnemy_menu : MonoBehaviour
 
 	public virtual void HideRocket()
 	{
-		UnityEngine.Object.Destroy(GameObject.Find("Rocket(Clone)"), 0.7f);
+		Destroy(GameObject.Find("Rocket(Clone)"), 0.7f);
 	}
 
 	public virtual void Attack()
@@ -102,8 +102,8 @@ public class LauncherEnemy_menu : MonoBehaviour
 
 	public virtual void ZombieHitPlayer()
 	{
-		int num = UnityEngine.Random.Range(0, 2);
-		if (num == 0)
+		int rand = UnityEngine.Random.Range(0, 2);
+		if (rand == 0)
 		{
 			audio.PlayOneShot(zombieAttack1, 2f);
 		}
@@ -125,50 +125,50 @@ public class LauncherEnemy_menu : MonoBehaviour
 		Component[] componentsInChildren = GameObject.Find("Launcher_enemy").GetComponentsInChildren(typeof(Transform));
 		for (int i = 0; i < componentsInChildren.Length; i++)
 		{
-			Transform transform = (Transform)componentsInChildren[i];
-			if (transform.gameObject.name == "Rocket")
+			Transform child = (Transform)componentsInChildren[i];
+			if (child.gameObject.name == "Rocket")
 			{
-				transform.gameObject.active = true;
+				child.gameObject.active = true;
 				// Components are added only once, since Rigidbody can't be added twice.
 				if (!isRigidBodyAdd)
 				{
-					transform.gameObject.AddComponent(typeof(Rigidbody));
-					transform.gameObject.AddComponent(typeof(BoxCollider));
-					transform.gameObject.tag = "Rocket";
-					transform.rigidbody.mass = 0.4f;
-					transform.rigidbody.useGravity = false;
+					child.gameObject.AddComponent(typeof(Rigidbody));
+					child.gameObject.AddComponent(typeof(BoxCollider));
+					child.gameObject.tag = "Rocket";
+					child.rigidbody.mass = 0.4f;
+					child.rigidbody.useGravity = false;
 					isRigidBodyAdd = true;
 				}
 				if (!isRocketInstantiate)
 				{
-					rocketObject = transform.gameObject;
+					rocketObject = child.gameObject;
 					rocketObject.transform.localScale = new Vector3(0.5f, 0.4f, 0.3f);
-					prefebRL = (GameObject)UnityEngine.Object.Instantiate(rocketObject, rocketPostion.transform.position, rocketPostion.transform.rotation);
-					if ((bool)prefebRL.rigidbody)
+					prefebRL = (GameObject)Instantiate(rocketObject, rocketPostion.transform.position, rocketPostion.transform.rotation);
+					if (prefebRL.rigidbody)
 					{
 						// The int overload excludes 410, giving 390 to 409.
-						int num = UnityEngine.Random.Range(390, 410);
-						prefebRL.rigidbody.AddForce(base.transform.TransformDirection(new Vector3(5f, num, 3200f)));
+						int forceSpeed = UnityEngine.Random.Range(390, 410);
+						prefebRL.rigidbody.AddForce(transform.TransformDirection(new Vector3(5f, forceSpeed, 3200f)));
 						model.animation[attackAnim.name].layer = 2;
 						model.animation.Play(attackAnim.name);
 						// 20 health comes off at every launch, hit or miss.
 						GameManager.MAX_HEALTH -= 20;
-						Vector3 vector = GameObject.Find("Player").transform.position - base.transform.position;
-						RaycastHit hitInfo = default(RaycastHit);
-						if (Physics.Raycast(base.transform.position, vector, out hitInfo) && hitInfo.collider.tag == "Hit")
+						Vector3 direction = GameObject.Find("Player").transform.position - transform.position;
+						RaycastHit hitInfo;
+						if (Physics.Raycast(transform.position, direction, out hitInfo) && hitInfo.collider.tag == "Hit")
 						{
-							Vector3 vector2 = hitInfo.point - base.transform.position;
-							Vector3 vector3 = Vector3.Reflect(vector2, hitInfo.normal);
-							Debug.DrawLine(base.transform.position, hitInfo.point, Color.red);
-							Debug.DrawRay(hitInfo.point, vector3, Color.green);
+							Vector3 incoming = hitInfo.point - transform.position;
+							Vector3 reflected = Vector3.Reflect(incoming, hitInfo.normal);
+							Debug.DrawLine(transform.position, hitInfo.point, Color.red);
+							Debug.DrawRay(hitInfo.point, reflected, Color.green);
 						}
 						isRocketFire = true;
-						transform.gameObject.transform.localPosition = new Vector3(-192.7407f, 20.44312f, 117.4433f);
+						child.localPosition = new Vector3(-192.7407f, 20.44312f, 117.4433f);
 						Invoke("HideRocket", 0.6f);
 					}
 					else
 					{
-						UnityEngine.Object.Destroy(prefebRL.gameObject);
+						Destroy(prefebRL.gameObject);
 					}
 				}
 			}

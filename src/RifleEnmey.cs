@@ -71,12 +71,12 @@ public class RifleEnmey : StaticEnemyAI
 	public virtual void Attack()
 	{
 		target = GameObject.Find("Player").transform;
-		Vector3 vector = target.position - base.transform.position;
-		Quaternion rotation = Quaternion.LookRotation(vector * 2f);
+		Vector3 lookPos = target.position - transform.position;
+		Quaternion rotation = Quaternion.LookRotation(lookPos * 2f);
 		rotation.x = 0;
 		rotation.z = 0;
 		// Yaw only: x and z are zeroed so the rifleman stays upright.
-		base.transform.rotation = rotation;
+		transform.rotation = rotation;
 		model.animation.Stop(idleAnim.name);
 		model.animation[attackAnim.name].layer = 1;
 		model.animation.Play(attackAnim.name);
@@ -91,33 +91,33 @@ public class RifleEnmey : StaticEnemyAI
 
 	public virtual void Anim()
 	{
-		GameObject gameObject = UnityEngine.Object.Instantiate(muzzelFlash, muzzelFlashPosition.transform.position, muzzelFlashPosition.transform.rotation) as GameObject;
+		GameObject flash = Instantiate(muzzelFlash, muzzelFlashPosition.transform.position, muzzelFlashPosition.transform.rotation) as GameObject;
 		// The flash lives 0.07 s, about four frames at 60 fps.
-		UnityEngine.Object.Destroy(gameObject, 0.07f);
+		Destroy(flash, 0.07f);
 		model.animation.Stop(idleAnim.name);
 		model.animation[attackAnim.name].layer = 1;
 		model.animation.Play(attackAnim.name);
 		// Each shot always hits; the raycast below only draws debug lines and does not decide
 		// damage.
 		GameManager.MAX_HEALTH -= 5;
-		Vector3 vector = GameObject.Find("Player").transform.position - base.transform.position;
-		RaycastHit hitInfo = default(RaycastHit);
-		if (Physics.Raycast(base.transform.position, vector, out hitInfo) && hitInfo.collider.tag == "Hit")
+		Vector3 direction = GameObject.Find("Player").transform.position - transform.position;
+		RaycastHit hitInfo;
+		if (Physics.Raycast(transform.position, direction, out hitInfo) && hitInfo.collider.tag == "Hit")
 		{
-			Vector3 vector2 = hitInfo.point - base.transform.position;
-			Vector3 vector3 = Vector3.Reflect(vector2, hitInfo.normal);
-			Debug.DrawLine(base.transform.position, hitInfo.point, Color.red);
-			Debug.DrawRay(hitInfo.point, vector3, Color.green);
+			Vector3 incoming = hitInfo.point - transform.position;
+			Vector3 reflected = Vector3.Reflect(incoming, hitInfo.normal);
+			Debug.DrawLine(transform.position, hitInfo.point, Color.red);
+			Debug.DrawRay(hitInfo.point, reflected, Color.green);
 		}
 	}
 
 	public virtual void ShowMuzzleEffect()
 	{
 		print("Muzzle Flash");
-		GameObject gameObject = UnityEngine.Object.Instantiate(muzzelFlash, muzzelFlashPosition.transform.position, muzzelFlashPosition.transform.rotation) as GameObject;
+		GameObject flash = Instantiate(muzzelFlash, muzzelFlashPosition.transform.position, muzzelFlashPosition.transform.rotation) as GameObject;
 		// A zero delay destroys the flash at the end of the frame, so it shows for at most one
 		// frame.
-		UnityEngine.Object.Destroy(gameObject, 0f);
+		Destroy(flash, 0f);
 	}
 
 	public virtual void Main()

@@ -118,11 +118,11 @@ public class Rifle_GroundEnemy : MonoBehaviour
 
 	public virtual void Attack()
 	{
-		Vector3 vector = target.position - base.transform.position;
-		Quaternion rotation = Quaternion.LookRotation(vector * 2f);
+		Vector3 lookPos = target.position - transform.position;
+		Quaternion rotation = Quaternion.LookRotation(lookPos * 2f);
 		rotation.x = 0;
 		rotation.z = 0;
-		base.transform.rotation = rotation;
+		transform.rotation = rotation;
 		if (!isAttackAnimationStart)
 		{
 			// Fires immediately, then every 0.5 s, meaning 0.8 health per second while in range.
@@ -133,8 +133,8 @@ public class Rifle_GroundEnemy : MonoBehaviour
 
 	public virtual void ZombieHitPlayer()
 	{
-		int num = UnityEngine.Random.Range(0, 2);
-		if (num == 0)
+		int rand = UnityEngine.Random.Range(0, 2);
+		if (rand == 0)
 		{
 			audio.PlayOneShot(zombieAttack1, 2f);
 		}
@@ -151,8 +151,8 @@ public class Rifle_GroundEnemy : MonoBehaviour
 
 	public virtual void Anim()
 	{
-		GameObject gameObject = UnityEngine.Object.Instantiate(muzzelFlash, muzzelFlashPosition.transform.position, muzzelFlashPosition.transform.rotation) as GameObject;
-		UnityEngine.Object.Destroy(gameObject, 0.07f);
+		GameObject flash = Instantiate(muzzelFlash, muzzelFlashPosition.transform.position, muzzelFlashPosition.transform.rotation) as GameObject;
+		Destroy(flash, 0.07f);
 		model.animation.Stop(moveAnim.name);
 		model.animation[attackAnim.name].layer = 1;
 		model.animation.Play(attackAnim.name);
@@ -164,14 +164,14 @@ public class Rifle_GroundEnemy : MonoBehaviour
 			print("maxxxxxxxxxxxxx");
 		}
 		// The debug ray aims at a scene object named "E1", not at the player.
-		Vector3 vector = GameObject.Find("E1").transform.position - base.transform.position;
-		RaycastHit hitInfo = default(RaycastHit);
-		if (Physics.Raycast(base.transform.position, vector, out hitInfo) && hitInfo.collider.tag == "Hit")
+		Vector3 direction = GameObject.Find("E1").transform.position - transform.position;
+		RaycastHit hitInfo;
+		if (Physics.Raycast(transform.position, direction, out hitInfo) && hitInfo.collider.tag == "Hit")
 		{
-			Vector3 vector2 = hitInfo.point - base.transform.position;
-			Vector3 vector3 = Vector3.Reflect(vector2, hitInfo.normal);
-			Debug.DrawLine(base.transform.position, hitInfo.point, Color.red);
-			Debug.DrawRay(hitInfo.point, vector3, Color.green);
+			Vector3 incoming = hitInfo.point - transform.position;
+			Vector3 reflected = Vector3.Reflect(incoming, hitInfo.normal);
+			Debug.DrawLine(transform.position, hitInfo.point, Color.red);
+			Debug.DrawRay(hitInfo.point, reflected, Color.green);
 		}
 	}
 

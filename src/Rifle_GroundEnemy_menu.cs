@@ -117,11 +117,11 @@ public class Rifle_GroundEnemy_menu : MonoBehaviour
 	{
 		// Unlike Rifle_GroundEnemy, target is looked up by name on every in-range frame.
 		target = GameObject.Find("Player").transform;
-		Vector3 vector = target.position - base.transform.position;
-		Quaternion rotation = Quaternion.LookRotation(vector * 2f);
+		Vector3 lookPos = target.position - transform.position;
+		Quaternion rotation = Quaternion.LookRotation(lookPos * 2f);
 		rotation.x = 0;
 		rotation.z = 0;
-		base.transform.rotation = rotation;
+		transform.rotation = rotation;
 		if (!isAttackAnimationStart)
 		{
 			// One repeating timer fires every 0.5 s, guarded by the flag.
@@ -132,8 +132,8 @@ public class Rifle_GroundEnemy_menu : MonoBehaviour
 
 	public virtual void ZombieHitPlayer()
 	{
-		int num = UnityEngine.Random.Range(0, 2);
-		if (num == 0)
+		int rand = UnityEngine.Random.Range(0, 2);
+		if (rand == 0)
 		{
 			audio.PlayOneShot(zombieAttack1, 2f);
 		}
@@ -151,14 +151,14 @@ public class Rifle_GroundEnemy_menu : MonoBehaviour
 	public virtual void Anim()
 	{
 		// Only debug lines are drawn here; no health is taken.
-		Vector3 vector = GameObject.Find("Player").transform.position - base.transform.position;
-		RaycastHit hitInfo = default(RaycastHit);
-		if (Physics.Raycast(base.transform.position, vector, out hitInfo) && hitInfo.collider.tag == "Hit")
+		Vector3 direction = GameObject.Find("Player").transform.position - transform.position;
+		RaycastHit hitInfo;
+		if (Physics.Raycast(transform.position, direction, out hitInfo) && hitInfo.collider.tag == "Hit")
 		{
-			Vector3 vector2 = hitInfo.point - base.transform.position;
-			Vector3 vector3 = Vector3.Reflect(vector2, hitInfo.normal);
-			Debug.DrawLine(base.transform.position, hitInfo.point, Color.red);
-			Debug.DrawRay(hitInfo.point, vector3, Color.green);
+			Vector3 incoming = hitInfo.point - transform.position;
+			Vector3 reflected = Vector3.Reflect(incoming, hitInfo.normal);
+			Debug.DrawLine(transform.position, hitInfo.point, Color.red);
+			Debug.DrawRay(hitInfo.point, reflected, Color.green);
 		}
 	}
 
