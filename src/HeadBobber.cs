@@ -13,47 +13,42 @@ public class Headbobber : MonoBehaviour
 
 	public virtual void Update()
 	{
-		float num = 0f;
-		float y = Input.GetAxis("Horizontal");
-		float y2 = Input.GetAxis("Vertical");
-		bool flag = Mathf.Abs(y) == 0f && Mathf.Abs(y2) == 0f;
-		if (flag)
+		float wave = 0f;
+		float horizontal = Input.GetAxis("Horizontal");
+		float vertical = Input.GetAxis("Vertical");
+		if (Mathf.Abs(horizontal) == 0f && Mathf.Abs(vertical) == 0f)
 		{
 			this.timer = 0f;
 		}
 		else
 		{
-			num = Mathf.Sin(this.timer);
+			wave = Mathf.Sin(this.timer);
 			this.timer += this.bobbingSpeed;
-			// 6.28318548 is 2π; wrapping keeps the timer small while the sine repeats. At 0.18 per
-			// frame, one full bob takes about 35 frames.
-			bool flag2 = this.timer > 6.28318548f;
-			if (flag2)
+			// Wrapping at 2π keeps the timer small while the sine repeats. At 0.18 per frame, one
+			// full bob takes about 35 frames.
+			if (this.timer > Mathf.PI * 2)
 			{
-				this.timer -= 6.28318548f;
+				this.timer -= Mathf.PI * 2;
 			}
 		}
-		bool flag3 = num != 0f;
-		if (flag3)
+		if (wave != 0f)
 		{
-			float num2 = num * this.bobbingAmount;
-			float num3 = Mathf.Abs(y) + Mathf.Abs(y2);
-			num3 = Mathf.Clamp(num3, 0f, 1f);
-			num2 *= num3;
+			float translateChange = wave * this.bobbingAmount;
+			float totalAxes = Mathf.Abs(horizontal) + Mathf.Abs(vertical);
+			totalAxes = Mathf.Clamp(totalAxes, 0f, 1f);
+			translateChange *= totalAxes;
 			// The height swings between midpoint ± bobbingAmount, e.g. 1.8 to 2.2 with the
 			// defaults.
-			float num4 = this.midpoint + num2;
-			Vector3 localPosition = base.transform.localPosition;
-			localPosition.y = num4;
-			base.transform.localPosition = localPosition;
+			Vector3 localPosition = transform.localPosition;
+			localPosition.y = this.midpoint + translateChange;
+			transform.localPosition = localPosition;
 		}
 		else
 		{
 			// When the sine is exactly zero, the height snaps to the resting midpoint.
-			float num7 = this.midpoint;
-			Vector3 localPosition2 = base.transform.localPosition;
-			localPosition2.y = num7;
-			base.transform.localPosition = localPosition2;
+			Vector3 localPosition = transform.localPosition;
+			localPosition.y = this.midpoint;
+			transform.localPosition = localPosition;
 		}
 	}
 
