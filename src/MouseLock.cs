@@ -17,57 +17,49 @@ public class MouseLock : MonoBehaviour
 	{
 		// While paused, no input is read, but the z component is still zeroed at the end of the
 		// frame.
-		bool flag = !GameManager.isPause;
-		if (flag)
+		if (!GameManager.isPause)
 		{
-			bool flag2 = Application.platform == RuntimePlatform.WindowsEditor;
-			if (flag2)
+			if (Application.platform == RuntimePlatform.WindowsEditor)
 			{
 				// In the Windows editor, the mouse turns the view only while the left button is
 				// held inside the turning area.
-				bool flag3 = this.rectRotate.Contains(Input.mousePosition) && Input.GetMouseButton(0);
-				if (flag3)
+				if (this.rectRotate.Contains(Input.mousePosition) && Input.GetMouseButton(0))
 				{
-					bool flag4 = this.axes == RotationAxes.MouseXAndY;
-					if (flag4)
+					if (this.axes == RotationAxes.MouseXAndY)
 					{
 						this.rotationX += Input.GetAxis("Mouse X") * MouseLock.sensitivityX;
 						this.rotationY += Input.GetAxis("Mouse Y") * MouseLock.sensitivityY;
 						this.rotationX = this.ClampAngle(this.rotationX, this.minimumX, this.maximumX);
 						this.rotationY = this.ClampAngle(this.rotationY, this.minimumY, this.maximumY);
-						Quaternion quaternion = Quaternion.AngleAxis(this.rotationX, Vector3.up);
-						Quaternion quaternion2 = Quaternion.AngleAxis(this.rotationY, -Vector3.right);
+						Quaternion xQuaternion = Quaternion.AngleAxis(this.rotationX, Vector3.up);
+						Quaternion yQuaternion = Quaternion.AngleAxis(this.rotationY, -Vector3.right);
 						// Yaw is applied before pitch, so pitch turns about the axis left after
 						// yaw.
-						base.transform.localRotation = this.originalRotation * quaternion * quaternion2;
-						Quaternion localRotation = base.transform.localRotation;
+						transform.localRotation = this.originalRotation * xQuaternion * yQuaternion;
+						Quaternion localRotation = transform.localRotation;
 						localRotation.z = 0f;
-						base.transform.localRotation = localRotation;
+						transform.localRotation = localRotation;
+					}
+					else if (this.axes == RotationAxes.MouseX)
+					{
+						this.rotationX += Input.GetAxis("Mouse X") * MouseLock.sensitivityX;
+						Quaternion xQuaternion = Quaternion.AngleAxis(this.rotationX, Vector3.up);
+						transform.localRotation = this.originalRotation * xQuaternion;
+						Quaternion localRotation = transform.localRotation;
+						localRotation.z = 0f;
+						transform.localRotation = localRotation;
 					}
 					else
 					{
-						bool flag5 = this.axes == RotationAxes.MouseX;
-						if (flag5)
-						{
-							this.rotationX += Input.GetAxis("Mouse X") * MouseLock.sensitivityX;
-							Quaternion quaternion5 = Quaternion.AngleAxis(this.rotationX, Vector3.up);
-							base.transform.localRotation = this.originalRotation * quaternion5;
-							Quaternion localRotation2 = base.transform.localRotation;
-							localRotation2.z = 0f;
-							base.transform.localRotation = localRotation2;
-						}
-						else
-						{
-							this.rotationY += Input.GetAxis("Mouse Y") * MouseLock.sensitivityY;
-							this.rotationY = this.ClampAngle(this.rotationY, this.minimumY, this.maximumY);
-							// A negative angle about right matches a positive angle about -right
-							// in the two-axis case.
-							Quaternion quaternion8 = Quaternion.AngleAxis(-this.rotationY, Vector3.right);
-							base.transform.localRotation = this.originalRotation * quaternion8;
-							Quaternion localRotation3 = base.transform.localRotation;
-							localRotation3.z = 0f;
-							base.transform.localRotation = localRotation3;
-						}
+						this.rotationY += Input.GetAxis("Mouse Y") * MouseLock.sensitivityY;
+						this.rotationY = this.ClampAngle(this.rotationY, this.minimumY, this.maximumY);
+						// A negative angle about right matches a positive angle about -right in
+						// the two-axis case.
+						Quaternion yQuaternion = Quaternion.AngleAxis(-this.rotationY, Vector3.right);
+						transform.localRotation = this.originalRotation * yQuaternion;
+						Quaternion localRotation = transform.localRotation;
+						localRotation.z = 0f;
+						transform.localRotation = localRotation;
 					}
 				}
 			}
@@ -77,68 +69,61 @@ public class MouseLock : MonoBehaviour
 				// by their sum.
 				for (int i = 0; i < Input.touches.Length; i++)
 				{
-					bool flag6 = this.rectRotate.Contains(Input.touches[i].position);
-					if (flag6)
+					if (this.rectRotate.Contains(Input.touches[i].position))
 					{
-						bool flag7 = this.axes == RotationAxes.MouseXAndY;
-						if (flag7)
+						if (this.axes == RotationAxes.MouseXAndY)
 						{
 							this.rotationX += Input.touches[i].deltaPosition.x * MouseLock.sensitivityX;
 							this.rotationY += Input.touches[i].deltaPosition.y * MouseLock.sensitivityY;
 							this.rotationX = this.ClampAngle(this.rotationX, this.minimumX, this.maximumX);
 							this.rotationY = this.ClampAngle(this.rotationY, this.minimumY, this.maximumY);
-							Quaternion quaternion11 = Quaternion.AngleAxis(this.rotationX, Vector3.up);
-							Quaternion quaternion12 = Quaternion.AngleAxis(this.rotationY, -Vector3.right);
-							base.transform.localRotation = this.originalRotation * quaternion11 * quaternion12;
-							Quaternion localRotation4 = base.transform.localRotation;
-							localRotation4.z = 0f;
-							base.transform.localRotation = localRotation4;
+							Quaternion xQuaternion = Quaternion.AngleAxis(this.rotationX, Vector3.up);
+							Quaternion yQuaternion = Quaternion.AngleAxis(this.rotationY, -Vector3.right);
+							transform.localRotation = this.originalRotation * xQuaternion * yQuaternion;
+							Quaternion localRotation = transform.localRotation;
+							localRotation.z = 0f;
+							transform.localRotation = localRotation;
+						}
+						else if (this.axes == RotationAxes.MouseX)
+						{
+							this.rotationX += Input.touches[i].deltaPosition.x * MouseLock.sensitivityX;
+							this.rotationX = this.ClampAngle(this.rotationX, this.minimumX, this.maximumX);
+							Quaternion xQuaternion = Quaternion.AngleAxis(this.rotationX, Vector3.up);
+							transform.localRotation = this.originalRotation * xQuaternion;
+							Quaternion localRotation = transform.localRotation;
+							localRotation.z = 0f;
+							transform.localRotation = localRotation;
 						}
 						else
 						{
-							bool flag8 = this.axes == RotationAxes.MouseX;
-							if (flag8)
-							{
-								this.rotationX += Input.touches[i].deltaPosition.x * MouseLock.sensitivityX;
-								this.rotationX = this.ClampAngle(this.rotationX, this.minimumX, this.maximumX);
-								Quaternion quaternion15 = Quaternion.AngleAxis(this.rotationX, Vector3.up);
-								base.transform.localRotation = this.originalRotation * quaternion15;
-								Quaternion localRotation5 = base.transform.localRotation;
-								localRotation5.z = 0f;
-								base.transform.localRotation = localRotation5;
-							}
-							else
-							{
-								this.rotationY += Input.touches[i].deltaPosition.y * MouseLock.sensitivityY;
-								this.rotationY = this.ClampAngle(this.rotationY, this.minimumY, this.maximumY);
-								Quaternion quaternion18 = Quaternion.AngleAxis(-this.rotationY, Vector3.right);
-								base.transform.localRotation = this.originalRotation * quaternion18;
-								Quaternion localRotation6 = base.transform.localRotation;
-								localRotation6.z = 0f;
-								base.transform.localRotation = localRotation6;
-							}
+							this.rotationY += Input.touches[i].deltaPosition.y * MouseLock.sensitivityY;
+							this.rotationY = this.ClampAngle(this.rotationY, this.minimumY, this.maximumY);
+							Quaternion yQuaternion = Quaternion.AngleAxis(-this.rotationY, Vector3.right);
+							transform.localRotation = this.originalRotation * yQuaternion;
+							Quaternion localRotation = transform.localRotation;
+							localRotation.z = 0f;
+							transform.localRotation = localRotation;
 						}
 					}
 				}
 			}
 		}
-		Quaternion localRotation7 = base.transform.localRotation;
-		localRotation7.z = 0f;
-		base.transform.localRotation = localRotation7;
+		Quaternion upright = transform.localRotation;
+		upright.z = 0f;
+		transform.localRotation = upright;
 	}
 
 	public virtual void Start()
 	{
 		// The turning area is the left 85% of the screen at full height. A 1000-pixel-wide screen
 		// gives 850 pixels, so touches on the right strip never turn the view.
-		this.rectRotate = new Rect(0f, 0f, (float)Screen.width - (float)Screen.width * 0.15f, (float)Screen.height);
-		bool flag = base.rigidbody;
-		if (flag)
+		this.rectRotate = new Rect(0f, 0f, Screen.width - Screen.width * 0.15f, Screen.height);
+		if (rigidbody)
 		{
-			base.rigidbody.freezeRotation = true;
+			rigidbody.freezeRotation = true;
 		}
 		// All rotation is built on this pose, captured once at start.
-		this.originalRotation = base.transform.localRotation;
+		this.originalRotation = transform.localRotation;
 	}
 
 	/// <summary>
@@ -147,13 +132,11 @@ public class MouseLock : MonoBehaviour
 	/// </summary>
 	public virtual float ClampAngle(float angle, float min, float max)
 	{
-		bool flag = angle < -360f;
-		if (flag)
+		if (angle < -360f)
 		{
 			angle += 360f;
 		}
-		bool flag2 = angle > 360f;
-		if (flag2)
+		if (angle > 360f)
 		{
 			angle -= 360f;
 		}
