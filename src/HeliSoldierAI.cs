@@ -93,8 +93,8 @@ public class HeliSoldierAI : MonoBehaviour {
 	    	 }
 	    	 else
 	    	{
-				var gg =  Quaternion.LookRotation(player.position - model.position );
-				model.rotation = Quaternion.Slerp(model.rotation, gg , Time.deltaTime * 9);
+				var lookRotation =  Quaternion.LookRotation(player.position - model.position );
+				model.rotation = Quaternion.Slerp(model.rotation, lookRotation , Time.deltaTime * 9);
 				// Keeps only the yaw so the soldier stays upright while turning toward the player.
 				model.eulerAngles = (new Vector3(0, model.eulerAngles.y, 0));
 				// localSpeed is in model-local units per second, moved through the rigidbody.
@@ -156,17 +156,17 @@ public class HeliSoldierAI : MonoBehaviour {
 	}
 	public virtual void Attack ()
 	{
-		GameObject flme = default(GameObject);
+		GameObject flameTemp = null;
 		
 		
 		// The muzzle flame is spawned only when no attack or death animation is playing; otherwise
-		// flme stays null.
+		// flameTemp stays null.
 		if(!model.animation.IsPlaying(attackAnim.name)) 
 		{
 			if( !model.animation.IsPlaying("Daying_on_belt")&&!model.animation.IsPlaying("MRG_Daying_squat")&&!model.animation.IsPlaying("Daying_squat")&&!model.animation.IsPlaying("Daying_on_back")) 
 			{
 		
-				flme = (GameObject)Instantiate(flame,posGo.transform.position,posGo.transform.rotation);
+				flameTemp = (GameObject)Instantiate(flame,posGo.transform.position,posGo.transform.rotation);
 			
 			
 			}		
@@ -176,7 +176,7 @@ public class HeliSoldierAI : MonoBehaviour {
 		model.animation[attackAnim.name].layer=1;
 		model.animation.Play(attackAnim.name);
 		
-		Destroy (flme, .07f);
+		Destroy (flameTemp, .07f);
 		this.animation.CrossFade(idleAnim.name, 0.2f);
 		
 		model.animation.Stop(idleAnim.name);
@@ -184,12 +184,11 @@ public class HeliSoldierAI : MonoBehaviour {
 	
 		Vector3 direction = checkHitByEnemy.transform.position - this.transform.position;
 		RaycastHit hit;
-		hit = new RaycastHit();
-		int RandomNumber = Random.Range(0,5);
+		int randomNumber = Random.Range(0,5);
 		
 		// Damage is applied only for a shot, the frame its flame is spawned, and only when the first
 		// collider on the ray is tagged Player; each hit removes 0.4 from the shared static health.
-		if(flme != null && Physics.Raycast(this.transform.position,direction, out hit)){
+		if(flameTemp != null && Physics.Raycast(this.transform.position,direction, out hit)){
 		
 			if(hit.collider.tag == "Player")
 			{
@@ -197,13 +196,13 @@ public class HeliSoldierAI : MonoBehaviour {
 				GameManager.MAX_HEALTH -=.4f;
 				
 				
-				Vector3 reflect = hit.point - this.transform.position;
-				Vector3 relfecting = Vector3.Reflect(reflect ,hit.normal);
+				Vector3 incoming = hit.point - this.transform.position;
+				Vector3 reflected = Vector3.Reflect(incoming ,hit.normal);
 				
 			
 				
 				Debug.DrawLine (this.transform.position, hit.point, Color.red);
-				Debug.DrawRay(hit.point, relfecting, Color.green);
+				Debug.DrawRay(hit.point, reflected, Color.green);
 				
 				
 			}

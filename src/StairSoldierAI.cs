@@ -73,7 +73,7 @@ public class StairSoldierAI : MonoBehaviour
         {
             this.model.animation.Stop();
         }
-        else if (!(GameManager.MAX_HEALTH > 0f))
+        else if (GameManager.MAX_HEALTH <= 0f)
         {
             this.model.animation.Play(this.idleAnim.name);
         }
@@ -97,13 +97,13 @@ public class StairSoldierAI : MonoBehaviour
                     this.model.eulerAngles = new Vector3(0f, this.model.eulerAngles.y, 0f);
                     // Moves along the model's local Y axis at localSpeed units per second. For
                     // example, 0.8 at 60 fps is about 0.0133 per frame.
-                    Vector3 vector = this.model.TransformDirection(0f, this.localSpeed, 0f);
-                    this.rigidbody.MovePosition(new Vector3(this.rigidbody.position.x, this.rigidbody.position.y, this.rigidbody.position.z) + vector * Time.deltaTime);
+                    Vector3 climb = this.model.TransformDirection(0f, this.localSpeed, 0f);
+                    this.rigidbody.MovePosition(new Vector3(this.rigidbody.position.x, this.rigidbody.position.y, this.rigidbody.position.z) + climb * Time.deltaTime);
                     this.model.animation.Play(this.moveAnim.name);
                 }
             }
             print(Vector3.Distance(this.model.position, this.player.position));
-            if (!(Vector3.Distance(this.model.position, this.player.position) > this.attackDist))
+            if (Vector3.Distance(this.model.position, this.player.position) <= this.attackDist)
             {
                 print("ScndPos");
                 // The approach stops for good, even if the player later moves away.
@@ -116,21 +116,21 @@ public class StairSoldierAI : MonoBehaviour
 
     public virtual void Attack()
     {
-        GameObject flameTemp = default(GameObject);
+        GameObject flameTemp = null;
         if (!this.model.animation.IsPlaying(this.attackAnim.name) && !this.model.animation.IsPlaying("Daying_on_belt") && !this.model.animation.IsPlaying("MRG_Daying_squat") && !this.model.animation.IsPlaying("Daying_squat"))
         {
-            flameTemp = UnityEngine.Object.Instantiate(this.flame, this.posGo.transform.position, this.posGo.transform.rotation) as GameObject;
+            flameTemp = Instantiate(this.flame, this.posGo.transform.position, this.posGo.transform.rotation) as GameObject;
         }
         // Layer 1 lets the attack override clips on the base layer.
         this.model.animation[this.attackAnim.name].layer = 1;
         this.model.animation.Play(this.attackAnim.name);
         // The muzzle flame lives for 0.07 seconds.
-        UnityEngine.Object.Destroy(flameTemp, 0.07f);
+        Destroy(flameTemp, 0.07f);
         this.animation.CrossFade(this.idleAnim.name, 0.2f);
         this.model.animation.Stop(this.idleAnim.name);
         Vector3 dir = this.checkHitByEnemy.transform.position - this.transform.position;
-        RaycastHit hit = default(RaycastHit);
-        int num = UnityEngine.Random.Range(0, 5);
+        RaycastHit hit;
+        int randomNumber = UnityEngine.Random.Range(0, 5);
         // Damage applies only when the first collider along the ray toward checkHitByEnemy is
         // tagged "Player".
         if (Physics.Raycast(this.transform.position, dir, out hit) && hit.collider.tag == "Player")
