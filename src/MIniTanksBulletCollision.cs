@@ -16,11 +16,11 @@ public class MIniTanksBulletCollision : MonoBehaviour
 		if (other.gameObject.tag == "Player" || other.gameObject.tag == "Capsule" || other.gameObject.tag == "MainCamera")
 		{
 			PlayerProperties.playerHealth -= 7f;
-			UnityEngine.Object.Destroy(gameObject);
+			Destroy(gameObject);
 		}
 		else
 		{
-			UnityEngine.Object.Destroy(gameObject);
+			Destroy(gameObject);
 		}
 	}
 

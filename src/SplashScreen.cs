@@ -11,27 +11,23 @@ public class SplashScreen : MonoBehaviour
 {
     public Texture splashTexture;
 
-    public SplashScreen()
-    {
-    }
-
     public virtual void Start()
     {
-        StartCoroutine(this.Load());
+        StartCoroutine(Load());
         // Sound counts as on unless the stored flag is exactly "False", so a missing key gives
         // full volume.
-        AudioListener.volume = (!(PlayerPrefs.GetString("SoundOn") == "False") ? 1f : 0f);
+        AudioListener.volume = PlayerPrefs.GetString("SoundOn") == "False" ? 0f : 1f;
     }
 
     public virtual void OnGUI()
     {
-        GUI.DrawTexture(new Rect(0f, 0f, (float)Screen.width, (float)Screen.height), splashTexture);
-        this.Invoke("LoadMenueScene", 5f);
+        GUI.DrawTexture(new Rect(0f, 0f, Screen.width, Screen.height), splashTexture);
+        Invoke("LoadMenueScene", 5f);
     }
 
     public virtual void LoadMenueScene()
     {
-        AudioListener.volume = (!(PlayerPrefs.GetString("SoundOn") == "False") ? 1f : 0f);
+        AudioListener.volume = PlayerPrefs.GetString("SoundOn") == "False" ? 0f : 1f;
         // Build scene 1 is expected to be the main menu.
         Application.LoadLevel(1);
     }

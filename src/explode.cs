@@ -34,7 +34,7 @@ public class explode : MonoBehaviour
     TargetPart.GetComponent<Rigidbody>().mass= 1000;
     TargetPart.GetComponent<Rigidbody>().AddExplosionForce(power, transform.position, radius, 1.0f);
     var t = (GameObject)GameObject.Instantiate(dieEffect, transform.position, transform.rotation);
-    UnityEngine.Object.Destroy(t, 1.4f);
+    Destroy(t, 1.4f);
     // Without this, Update would rerun the blast every frame while GameManager.firstdest stays
     // true.
     firstdest1 = true;
