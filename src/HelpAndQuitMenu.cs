@@ -76,11 +76,11 @@ public class HelpAndQuitMenu : MonoBehaviour
 
     public virtual void Start()
     {
-        this.SW = (float)Screen.width;
-        this.SH = (float)Screen.height;
+        this.SW = Screen.width;
+        this.SH = Screen.height;
         // A square whose side is 25.6% of screen height, in the bottom-left corner. At a height of
         // 1080 the side is about 276 px.
-        this.rectTryMe = new Rect(0f, (float)Screen.height - (float)Screen.height * 0.256f, (float)Screen.height * 0.256f, (float)Screen.height * 0.256f);
+        this.rectTryMe = new Rect(0f, Screen.height - Screen.height * 0.256f, Screen.height * 0.256f, Screen.height * 0.256f);
         // Any value other than "False", including a missing key, is rewritten as "True", so
         // comparisons against "True" see one of two values.
         if (PlayerPrefs.GetString("MusicOn") == "False")
@@ -186,15 +186,15 @@ public class HelpAndQuitMenu : MonoBehaviour
         // Drawn after the base buttons so the dialog appears on top of them.
         if (this.isQuit)
         {
-            GUI.DrawTexture(new Rect((float)Screen.width * 0.25f, (float)Screen.height * 0.3f, (float)Screen.width * 0.5f, (float)Screen.height * 0.421f), this.texQuit);
+            GUI.DrawTexture(new Rect(Screen.width * 0.25f, Screen.height * 0.3f, Screen.width * 0.5f, Screen.height * 0.421f), this.texQuit);
             // Both buttons take their width and height from screen height. At 1920×1080 the left
             // one is at x 499, the right at x 1142, both at y 626, each 270×140.4.
-            if (GUI.Button(new Rect((float)Screen.width * 0.26f, (float)Screen.height * 0.3f + (float)Screen.height * 0.28f, (float)Screen.height * 0.25f, (float)Screen.height * 0.13f), string.Empty, this.mySkin.customStyles[10]))
+            if (GUI.Button(new Rect(Screen.width * 0.26f, Screen.height * 0.3f + Screen.height * 0.28f, Screen.height * 0.25f, Screen.height * 0.13f), string.Empty, this.mySkin.customStyles[10]))
             {
                 // Application.Quit has no effect in the editor.
                 Application.Quit();
             }
-            if (GUI.Button(new Rect((float)Screen.width * 0.26f + (float)Screen.width * 0.335f, (float)Screen.height * 0.3f + (float)Screen.height * 0.28f, (float)Screen.height * 0.25f, (float)Screen.height * 0.13f), string.Empty, this.mySkin.customStyles[10]))
+            if (GUI.Button(new Rect(Screen.width * 0.26f + Screen.width * 0.335f, Screen.height * 0.3f + Screen.height * 0.28f, Screen.height * 0.25f, Screen.height * 0.13f), string.Empty, this.mySkin.customStyles[10]))
             {
                 this.isQuit = false;
             }
@@ -202,11 +202,9 @@ public class HelpAndQuitMenu : MonoBehaviour
         // Drawn last, so help covers everything, including the quit dialog.
         if (this.help)
         {
-            GUI.DrawTexture(new Rect(0f, 0f, (float)Screen.width, 
-            (float)Screen.height), this.helptex);
+            GUI.DrawTexture(new Rect(0f, 0f, Screen.width, Screen.height), this.helptex);
             // A full-screen button, so a tap anywhere closes help.
-            if (GUI.Button(new Rect(0f, 0f, (float)Screen.width, 
-            (float)Screen.height), this.okTex, this.mySkin.customStyles[10]))
+            if (GUI.Button(new Rect(0f, 0f, Screen.width, Screen.height), this.okTex, this.mySkin.customStyles[10]))
             {
                 this.help = false;
             }

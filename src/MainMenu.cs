@@ -72,11 +72,11 @@ public class MainMenu : MonoBehaviour
     {
         // Screen size is read once, at Start, so the layout does not follow later resolution or
         // orientation changes.
-        this.SW = (float)Screen.width;
-        this.SH = (float)Screen.height;
+        this.SW = Screen.width;
+        this.SH = Screen.height;
         // A square whose side is 25.6% of screen height, in the bottom-left corner. At a height of
         // 1080 the side is about 276 px and the top is at 804.
-        this.rectTryMe = new Rect(0f, (float)Screen.height - (float)Screen.height * 0.256f, (float)Screen.height * 0.256f, (float)Screen.height * 0.256f);
+        this.rectTryMe = new Rect(0f, Screen.height - Screen.height * 0.256f, Screen.height * 0.256f, Screen.height * 0.256f);
         // Normalises both flags. Any value other than "False", including a missing key, is
         // rewritten as "True", so later checks against "True" always see one of two values.
         if (PlayerPrefs.GetString("MusicOn") == "False")
