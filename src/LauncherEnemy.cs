@@ -126,11 +126,5 @@ public class LauncherEnemy : MonoBehaviour {
 		}
 		
 		
-	 public virtual void  DestroyRocket ()
-	{
-		
-		 Destroy(prefebRL.gameObject);
-		}
-		
 		public virtual void  Main (){}
 }
